@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.Events;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Debugging;
+using ILRuntime.Runtime.Intepreter;
+
+namespace HotFixProject
+{
+	/// <summary>
+	/// Every member here is static; nothing holds an instance.
+	/// </summary>
+	public class HotFixHandle
+	{
+        public static void Init()
+        {
+        }
+
+       
+        public static void InitializeILRuntime()
+        {
+            // Only writes to the log inside the editor, so players see nothing.
+            Debug.LogOnEditor("InitializeILRuntime");
+        }
+
+        public static void OnHotFixLoaded()
+        {
+            Debug.LogOnEditor("OnHotFixLoaded");
+        }
+
+    }
+}
