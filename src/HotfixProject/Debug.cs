@@ -15,11 +15,10 @@ namespace HotFixProject
         }
         static public void LogOnEditor(object info)
         {
-            // The OSXEditor check appears twice, so only the Windows and macOS editors log; Linux
-            // editor and players stay silent.
+            // Only the editors log; players stay silent.
             if (Application.platform == RuntimePlatform.WindowsEditor ||
                 Application.platform == RuntimePlatform.OSXEditor||
-                Application.platform == RuntimePlatform.OSXEditor)
+                Application.platform == RuntimePlatform.LinuxEditor)
             {
                 UnityEngine.Debug.Log("HF：" + info.ToString());
             }

@@ -1,8 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events;
-using ILRuntime.Runtime.Enviorment;
-using ILRuntime.Runtime.Debugging;
-using ILRuntime.Runtime.Intepreter;
 
 namespace HotFixProject
 {

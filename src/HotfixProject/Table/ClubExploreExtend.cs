@@ -1,4 +1,3 @@
-using QuaviNor.Table;
 
 namespace HotfixProject.Table
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using SilentOrbit.ProtocolBuffers;
 using System.Text;
-using Common;
 using UnityEngine;
 
 namespace HotfixProject.Table

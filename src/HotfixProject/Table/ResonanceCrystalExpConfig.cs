@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.ComponentModel;
 using SilentOrbit.ProtocolBuffers;
-using Common;
 using UnityEngine;
 
 namespace HotfixProject.Table

@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel;
 using SilentOrbit.ProtocolBuffers;
 using System.Text;
-using Common;
 using UnityEngine;
 
 namespace HotfixProject.Table

@@ -1,0 +1,42 @@
+using System;
+using GALBENO.Core;
+using HotFixProject;
+using HotfixProject.Table;
+using NortetiaClient.ProfileHandler;
+using static ExampleHost.TableBytes;
+
+namespace ExampleHost
+{
+    /// <summary>
+    /// Does the Unity host's part: ships the table bytes, calls the DLL's load hooks, and prints what it shows.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main()
+        {
+            UnityEngine.Application.platform = UnityEngine.RuntimePlatform.LinuxEditor;
+            InstallTables();
+
+            HotFixHandle.Init();
+            HotFixHandle.InitializeILRuntime();
+            HotFixHandle.OnHotFixLoaded();
+            Console.WriteLine("hotfix patch: fame " + HotFix.DoHotFix(new ProfileLoadElement { fame = 5 }).fame);
+
+            var level = ClubLevelInfoManager.Instance.GetItem(2);
+            Console.WriteLine("club level 2: members max " + level.ClubMemberMax + ", vice max " + level.ClubAdminMax + ", exp to next " + level.LevelUpExp);
+            Console.WriteLine("text UI_Guild_Title: " + TableLocalization.Get("UI_Guild_Title"));
+            return 0;
+        }
+
+        /// <summary>Sample config tables, as the host's Resources/ILTableData would hold them.</summary>
+        public static void InstallTables()
+        {
+            Install("ClubLevelInfo", Table("38F1234BF550643158D0BFD4C6F651C9",
+                1, Row(1, 100, 20, 1, 5, 50),
+                2, Row(2, 300, 30, 2, 5, 80)));
+            long titleKey = CommonUtility.Crc32.Compute("UI_Guild_Title");
+            Install("LocalizeTable", Table("BEB0ED9903E1863C6765B6C9E8AB04F9",
+                titleKey, Row(titleKey, "UI_Guild_Title", "舰队", "艦隊", "Fleet")));
+        }
+    }
+}
