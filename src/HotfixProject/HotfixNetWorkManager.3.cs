@@ -1,13 +1,7 @@
-using CitrusNet;
-using CitrusNet.Phobos;
-using DemonDog;
-using DemonDog.Config;
-using DemonDog.SystemManager.Account;
-using DemonDog.Util;
-using SyteRen.DemonSlayer.Vault;
+using CitrusNet = EvdeRex;
+using QuaviNor;
 using UnityEngine;
 using System;
-using UnityEngine.Networking;
 
 namespace HotfixProject
 {

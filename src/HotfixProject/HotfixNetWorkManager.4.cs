@@ -1,6 +1,6 @@
-using CitrusNet;
-using CitrusNet.Phobos;
-using DemonDog;
+using EvdeRex;
+using EvdeRex.Phobos;
+using QuaviNor;
 using System;
 using purchase;
 

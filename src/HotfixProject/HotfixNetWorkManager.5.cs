@@ -1,5 +1,5 @@
-using CitrusNet;
-using CitrusNet.Phobos;
+using EvdeRex;
+using EvdeRex.Phobos;
 using QuaviNor;
 using purchase;
 using System;

@@ -1,12 +1,9 @@
 using System;
-using CitrusNet;
-using CitrusNet.Phobos;
-using Common;
+using EvdeRex;
+using EvdeRex.Phobos;
+using CitrusNet = EvdeRex;
 using QuaviNor;
-using HotfixRuntime;
-using NanoServices;
 using UnityEngine;
-using UnityEngine.Networking;
 
 namespace HotfixProject
 {

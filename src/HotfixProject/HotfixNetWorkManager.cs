@@ -1,7 +1,7 @@
 namespace HotfixProject
 {
-    using CitrusNet;
-    using CitrusNet.Phobos;
+    using EvdeRex;
+    using EvdeRex.Phobos;
     using System;
     using System.Runtime.CompilerServices;
 
