@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using GALBENO.Core;
 using HotFixProject;
+using HotfixProject;
 using HotfixProject.Table;
 using NortetiaClient.ProfileHandler;
+using purchase;
 using static ExampleHost.TableBytes;
 
 namespace ExampleHost
@@ -25,6 +28,20 @@ namespace ExampleHost
             var level = ClubLevelInfoManager.Instance.GetItem(2);
             Console.WriteLine("club level 2: members max " + level.ClubMemberMax + ", vice max " + level.ClubAdminMax + ", exp to next " + level.LevelUpExp);
             Console.WriteLine("text UI_Guild_Title: " + TableLocalization.Get("UI_Guild_Title"));
+
+            // The game server's part: a sample club search, answered on the next frame.
+            var clubs = new List<string> { "Nova", "Orion", "Nebula" };
+            GameServer.Handle<PlayerRequestFilterClub>((req, head) =>
+            {
+                var ids = new List<int>();
+                for (int i = 0; i < clubs.Count; i++)
+                    if (clubs[i].StartsWith(req.query))
+                        ids.Add(i + 1);
+                return new CallbackFilterClub { total = ids.Count, ids = ids };
+            });
+            HotfixNetWorkManager.FilterClubAsync(new PlayerRequestFilterClub { query = "N", page = 1, pageNum = 20 },
+                (header, reply) => Console.WriteLine("club search \"N\": errno " + header.Errno + ", clubs " + string.Join(",", reply.ids)));
+            UnityEngine.Frames.Run();
             return 0;
         }
 
