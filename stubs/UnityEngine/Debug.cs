@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Debug / Application / RuntimePlatform / LogType: log lines go to the console and to Application.logMessageReceived.
+// Stand-in for UnityEngine.Debug / RuntimePlatform / LogType: log lines go to the console and to Application.logMessageReceived.
 using System;
 
 namespace UnityEngine
@@ -22,28 +22,6 @@ namespace UnityEngine
         Android = 11,
         LinuxPlayer = 13,
         LinuxEditor = 16,
-    }
-
-    public static class Application
-    {
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-
-        public static event LogCallback logMessageReceived;
-
-        /// <summary>The platform the host says it runs on; a test or the example sets it.</summary>
-        public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-
-        public static bool isEditor
-        {
-            get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; }
-        }
-
-        internal static void Log(object message, LogType type)
-        {
-            string text = message == null ? "Null" : message.ToString();
-            Console.WriteLine("[" + type + "] " + text);
-            logMessageReceived?.Invoke(text, "", type);
-        }
     }
 
     public static class Debug

@@ -16,7 +16,8 @@ namespace UnityEngine
 
     /// <summary>
     /// The host loop. Each frame advances the clock, then runs the stand-ins' steps in order:
-    /// Clock (host clocks such as server time), Update (components and coroutines), Late (tweens, timers, server replies).
+    /// Clock (host clocks such as server time), Update (Start and Update of active behaviours, then coroutines,
+    /// then the Update event), Late (tweens, timers, server replies).
     /// </summary>
     public static class Frames
     {
@@ -24,12 +25,16 @@ namespace UnityEngine
         public static event Action<float> Update;
         public static event Action<float> Late;
 
+        /// <summary>Raised by Reset: each stand-in that keeps state clears it.</summary>
+        public static event Action Resetting;
+
         public static void Run(float delta = 1f / 30f)
         {
             Time.deltaTime = delta;
             Time.time += delta;
             Time.frameCount++;
             Clock?.Invoke(delta);
+            Hierarchy.Step(delta);
             Update?.Invoke(delta);
             Late?.Invoke(delta);
         }
@@ -38,6 +43,22 @@ namespace UnityEngine
         {
             for (int i = 0; i < count; i++)
                 Run(delta);
+        }
+
+        /// <summary>
+        /// A clean host, as at player start: no scene objects or coroutines, clock at zero, empty PlayerPrefs, and
+        /// every stand-in's own state (windows, messages, recorded calls, host data...) cleared. Resources (the
+        /// shipped assets and table bytes) and the hooks the DLL set stay.
+        /// </summary>
+        public static void Reset()
+        {
+            Hierarchy.Reset();
+            PlayerPrefs.DeleteAll();
+            Time.deltaTime = 0f;
+            Time.time = 0f;
+            Time.frameCount = 0;
+            Time.timeScale = 1f;
+            Resetting?.Invoke();
         }
     }
 }

@@ -1,18 +1,10 @@
-// Stand-in for UnityEngine.Object / TextAsset / Resources: an in-memory resource store that the example or a test fills.
+// Stand-in for UnityEngine.TextAsset / Resources: an in-memory resource store that the example or a test fills; a prefab,
+// sprite or texture it does not hold is a blank placeholder named as asked (DESIGN.md item 5).
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Object
-    {
-        public string name { get; set; }
-
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
-    }
-
     public class TextAsset : Object
     {
         private readonly byte[] data;
@@ -42,7 +34,26 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object
         {
             Object asset;
-            return assets.TryGetValue(path, out asset) ? asset as T : null;
+            if (!assets.TryGetValue(path, out asset))
+            {
+                asset = Blank<T>(path.Substring(path.LastIndexOf('/') + 1));
+                if (asset != null)
+                    assets[path] = asset;
+            }
+            return asset as T;
+        }
+
+        /// <summary>The blank stand-in for art or a prefab: a placeholder GameObject (an asset, outside the scene), a sprite or a texture.</summary>
+        internal static Object Blank<T>(string name) where T : Object
+        {
+            Object blank = null;
+            if (typeof(T) == typeof(GameObject))
+                blank = GameObject.Placeholder(name, false);
+            else if (typeof(Sprite).IsAssignableFrom(typeof(T)) || typeof(Texture).IsAssignableFrom(typeof(T)))
+                blank = (Object)Activator.CreateInstance(typeof(T) == typeof(Texture) ? typeof(Texture2D) : typeof(T), true);
+            if (blank != null)
+                blank.name = name;
+            return blank;
         }
     }
 }

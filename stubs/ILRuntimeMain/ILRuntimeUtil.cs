@@ -1,0 +1,83 @@
+// Stand-in for the host's ILRuntimeMain.ILRuntimeUtil: OpenPanel makes the named window (a placeholder prefab, DESIGN.md
+// item 6) with an ILRuntimeWindow carrying the hotfix class the window table names, and opens it on the host's window stack.
+using System.Collections.Generic;
+using GameLogic;
+using QuaviNor.UI;
+using UnityEngine;
+
+namespace ILRuntimeMain
+{
+    public static partial class ILRuntimeUtil
+    {
+        /// <summary>
+        /// Window name (folder + name, as opened) -> hotfix class. From the names the DLL opens, matched to its panel classes;
+        /// a window the host opens by its own name is listed under its class name. A name not listed opens a window
+        /// with no hotfix class (the two text-only privacy windows).
+        /// </summary>
+        public static readonly Dictionary<string, string> Windows = new Dictionary<string, string>
+        {
+            { "guild/ui_guild_main", "HotfixProject.UI.UIGuildMainPanel" },
+            { "guild/ui_guild_recruit", "HotfixProject.UI.UIGuildRecuit" },
+            { "guild/ui_guild_manage", "HotfixProject.UI.UIGuildManage" },
+            { "guild/ui_guild_explore", "HotfixProject.UI.UIGuildExplore" },
+            { "guild/ui_guild_editnotice", "HotfixProject.UI.UIGuildNotice" },
+            { "guild/ui_guild_edit_declaration", "HotfixProject.UI.UIGuildDeclaration" },
+            { "guild/ui_guild_build", "HotfixProject.UI.UIGuildBuild" },
+            { "guild/ui_guild_detail", "HotfixProject.UI.UIGuildDetail" },
+            { "MP_Activity_RedHeart_Panel", "HotfixProject.UI.UIActivityExchangePanel" },
+            { "MP_Activity_RedHeart_Exchange_Dialog", "HotfixProject.UI.UIActivityExchangeDialog" },
+            { "MP_Activity_RedHeart_Shop_Panel", "HotfixProject.UI.UIActivityExchangeShopPanel" },
+            { "MP_NewPlayer_Gift", "HotfixProject.UI.UINewPlayerGiftPanel" },
+            { "Adventure_Pass_Detail_Panel", "HotfixProject.UI.UIGrowFundDetailPanel" },
+            { "ResonanceCrystal_Panel", "HotfixProject.UI.UIResonanceCrystalPanel" },
+            { "ResonanceCrystal_detail_panel", "HotfixProject.UI.UIResonanceCrystalHeroLevelDetailPanel" },
+            { "Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Collect_Setting", "HotfixProject.UI.UIPrivacyPersonalInfoCollectSettingPanel" },
+            { "Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Query_Manage", "HotfixProject.UI.UIPrivacyPersonalInfoQueryManagePanel" },
+            { "Privacy_SDK/PrivacySDK_Window_2_Ad_Feedback_Setting", "HotfixProject.UI.UIPrivacyAdFeedbackSettingPanel" },
+            { "Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Download", "HotfixProject.UI.UIPrivacyPersonalInfoDownloadPanel" },
+            { "Privacy_SDK/PrivacySDK_Window_3_Personal_Info_List", "HotfixProject.UI.UIPrivacyPersonalInfoQueryManageListPanel" },
+            { "Privacy_SDK/PrivacySDK_Window_3_Douyin_Authorization", "HotfixProject.UI.UIPrivacyPersonalInfoQueryManageAuthorizationPanel" },
+            { "Privacy_SDK/PrivacySDK_Window_4_Personal_Info_Realname_Infor", "HotfixProject.UI.UIPrivacyPersonalInfoQueryManageRealNamePanel" },
+            { "UISpaceStationPanel", "HotfixProject.UI.UISpaceStationPanel" },
+            { "UIGalaxyPanel", "HotfixProject.UI.UIGalaxyPanel" },
+            { "UIFirstPayPanel", "HotfixProject.UI.UIFirstPayPanel" },
+            { "UIPrivacySettingPanel", "HotfixProject.UI.UIPrivacySettingPanel" },
+            { "UIDeleteAccountPanel", "HotfixProject.UI.UIDeleteAccountPanel" },
+            { "UIPersonalInfoPanel", "HotfixProject.UI.UIPersonalInfoPanel" },
+            { "UISettingLanguagePanel", "HotfixProject.UI.UISettingLanguagePanel" },
+            { "UIUseAssetDetail", "HotfixProject.UI.UIUseAssetDetail" },
+            { "UIGuildInvite", "HotfixProject.UI.UIGuildInvite" },
+        };
+
+        public static ILRuntimeWindow OpenPanel(string name, Dictionary<string, object> data = null)
+        {
+            string classPath;
+            Windows.TryGetValue(name, out classPath);
+            var go = GameObject.Placeholder(name.Substring(name.LastIndexOf('/') + 1), true);
+            go.SetActive(false);
+            var node = GameObject.Find("Canvas/NormalNode");
+            if (node != null)
+                go.transform.SetParent(node.transform, false);
+            var window = go.AddComponent<ILRuntimeWindow>();
+            window.ClassFullPath = classPath;
+            window.InitedData = data;
+            UIManager.Instance.Open(window);
+            return window;
+        }
+
+        public static ILRuntimeWindow OpenPanel(string folder, string name, Dictionary<string, object> data = null)
+        {
+            return OpenPanel(folder + name, data);
+        }
+
+        public static object InvokeMethod(ILRuntimeComponent component, string methodName, params object[] args)
+        {
+            return component.InvokeMethod(methodName, args);
+        }
+
+        public static PlayerSaveData GetSaveData()
+        {
+            return GameManager.Instance.savedData;
+        }
+    }
+}

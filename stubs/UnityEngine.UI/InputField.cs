@@ -1,0 +1,49 @@
+// Stand-in for UnityEngine.UI.InputField: setting text to a new value fires onValueChanged (characterLimit bounds typing,
+// not assigned text); onEndEdit is what the host fires when typing ends.
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public partial class InputField : Selectable
+    {
+        public enum ContentType
+        {
+            Standard,
+            Autocorrected,
+            IntegerNumber,
+            DecimalNumber,
+            Alphanumeric,
+            Name,
+            EmailAddress,
+            Password,
+            Pin,
+            Custom,
+        }
+
+        public class OnChangeEvent : UnityEvent<string> { }
+        public class SubmitEvent : UnityEvent<string> { }
+
+        private string value = "";
+        private OnChangeEvent changed = new OnChangeEvent();
+        private SubmitEvent endEdit = new SubmitEvent();
+
+        public int characterLimit;
+        public ContentType contentType;
+
+        public OnChangeEvent onValueChanged { get { return changed; } set { changed = value; } }
+        public SubmitEvent onEndEdit { get { return endEdit; } set { endEdit = value; } }
+
+        public string text
+        {
+            get { return value; }
+            set
+            {
+                string next = value ?? "";
+                if (this.value == next)
+                    return;
+                this.value = next;
+                changed.Invoke(next);
+            }
+        }
+    }
+}
