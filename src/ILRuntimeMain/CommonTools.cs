@@ -7,27 +7,12 @@ using GameLogic;
 using pbs;
 using HotfixProject.Table;
 using I2.Loc;
-using HotfixProject.UI;
-using HotfixProject.UI.Net;
 
-using QuaviNor.General;
-using QuaviNor.Table;
 
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using System;
 using QuaviNor;
-using HotfixProject.UI.UserInfos;
-using ILRuntimeMain.HotfixProject.Business;
-using Hotfix_Project.Landlords;
-using Hotfix_Project.Landlords.Service;
-using Hotfix_Project.Landlords.Data;
-using Hotfix_Project.Landlords.Manager;
-using HotfixProject.UI.MedalSystem;
-using ILRuntimeMain.CommonHotfixProject.UI.News;
-using Hotfix_Project.Landlords.UI;
-using Hotfix_Project.Poker;
-using Hotfix_Project;
+using GameManager = GameLogic.GameManager;
 
 public class Util
 {
@@ -75,7 +60,7 @@ public class Util
         var player = GameManager.Instance.savedData;
         switch (price.CurrencyType)
         {
-            case CurrencyType.CurrencyUseOfItem:
+            case CurrencyType.CurrencyTypeItem:
                 if (price.TargetID == GameConfig.Item_Material_Cassette_ID)
                 {
                     if (player.cassette.Value < cnt)
@@ -324,7 +309,7 @@ namespace ILRuntimeMain
         /// </summary>
         private static string _format(object msg, params object[] args)
         {
-            var str = msg as string;
+            var str = msg?.ToString();
             if (args.Length == 0 || string.IsNullOrEmpty(str))
             {
                 return str;

@@ -1,7 +1,4 @@
-using DG.Tweening;
-using belneLor;
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 
 namespace HotFixProject.UI

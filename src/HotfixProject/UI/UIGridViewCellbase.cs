@@ -3,9 +3,7 @@ using GameLogic;
 using ILRuntimeMain;
 using I2.Loc;
 using UnityEngine;
-using QuaviNor.Table;
 using HotfixProject.Component;
-using QuaviNor.General;
 using UnityEngine.UI;
 using TMPro;
 
