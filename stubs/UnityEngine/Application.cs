@@ -2,7 +2,7 @@
 // OpenURL and Quit leave the DLL, so they are recorded in HostCalls (DESIGN.md item 7).
 namespace UnityEngine
 {
-    public static class Application
+    public static partial class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 

@@ -23,7 +23,7 @@ namespace UnityEngine
         }
     }
 
-    public static class RectTransformUtility
+    public static partial class RectTransformUtility
     {
         /// <summary>The screen point in the rect's local space, seen through cam (or, for no camera, an overlay canvas in pixels).</summary>
         public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)

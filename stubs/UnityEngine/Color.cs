@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.Color: an RGBA colour value.
 namespace UnityEngine
 {
-    public struct Color
+    public partial struct Color
     {
         public float r;
         public float g;

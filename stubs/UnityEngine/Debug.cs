@@ -24,7 +24,7 @@ namespace UnityEngine
         LinuxEditor = 16,
     }
 
-    public static class Debug
+    public static partial class Debug
     {
         public static void Log(object message) { Application.Log(message, LogType.Log); }
         public static void LogWarning(object message) { Application.Log(message, LogType.Warning); }

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public static class Time
+    public static partial class Time
     {
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get { return deltaTime; } }

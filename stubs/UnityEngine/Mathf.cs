@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.Mathf: the float and int helpers the DLL calls.
 namespace UnityEngine
 {
-    public static class Mathf
+    public static partial class Mathf
     {
         public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Max(float a, float b) { return a > b ? a : b; }

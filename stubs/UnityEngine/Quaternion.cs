@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.Quaternion: a rotation value the DLL stores and hands on (no caller rotates anything).
 namespace UnityEngine
 {
-    public struct Quaternion
+    public partial struct Quaternion
     {
         public float x;
         public float y;

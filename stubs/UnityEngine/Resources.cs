@@ -20,7 +20,7 @@ namespace UnityEngine
         public string text { get { return System.Text.Encoding.UTF8.GetString(data); } }
     }
 
-    public static class Resources
+    public static partial class Resources
     {
         private static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
