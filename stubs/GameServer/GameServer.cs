@@ -19,6 +19,12 @@ public static class GameServer
             foreach (var deliver in now)
                 deliver();
         };
+        Frames.Resetting += () =>
+        {
+            handlers.Clear();
+            due.Clear();
+            QuaviNor.ServiceNetworkManager.Instance.Service.Sent.Clear();
+        };
     }
 
     /// <summary>Registers (or replaces) the handler of a request type. It returns the reply and may set an error in the header.</summary>
