@@ -1,0 +1,20 @@
+// Stand-in for UnityEngine.WWWForm: the form fields of a POST, in the order added.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public partial class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+        public void AddField(string fieldName, string value)
+        {
+            fields.Add(new KeyValuePair<string, string>(fieldName, value));
+        }
+
+        public void AddField(string fieldName, int i)
+        {
+            AddField(fieldName, i.ToString());
+        }
+    }
+}
