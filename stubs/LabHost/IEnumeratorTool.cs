@@ -1,0 +1,25 @@
+// Stand-in for the lab app host's IEnumeratorTool: runs the DLL's coroutines on a host object, on the frame loop
+// (DESIGN.md item 2).
+using System.Collections;
+using UnityEngine;
+
+public partial class IEnumeratorTool
+{
+    private static MonoBehaviour runner;
+
+    static IEnumeratorTool()
+    {
+        Frames.Resetting += () => runner = null;
+    }
+
+    public static Coroutine StartCoroutine(IEnumerator routine)
+    {
+        if (runner == null)
+            runner = new GameObject("IEnumeratorTool").AddComponent<Runner>();
+        return runner.StartCoroutine(routine);
+    }
+
+    private class Runner : MonoBehaviour
+    {
+    }
+}

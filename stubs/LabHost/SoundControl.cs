@@ -1,0 +1,10 @@
+// Stand-in for the lab app host's SoundControl: each sound played is recorded in HostCalls (DESIGN.md item 7).
+public partial class SoundControl
+{
+    public static SoundControl instance { get; } = new SoundControl();
+
+    public void PlayAudio(string name)
+    {
+        HostCalls.Record("SoundControl.PlayAudio", name);
+    }
+}

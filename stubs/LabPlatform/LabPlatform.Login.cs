@@ -1,0 +1,72 @@
+// Stand-in for the lab platform's school list and login (DESIGN.md item 9): served over the schools and accounts the
+// example or a test gives, answering JSON in the shape the client reads (login: code 1000 and the user, else code and msg).
+using LitJson;
+
+public static partial class LabPlatform
+{
+    public const string SchoolListPath = "/appSchoolController/queryAppSchoolInfo";
+    public const string LoginPath = "/appSchoolController/loginToApp";
+
+    public class School
+    {
+        public string schoolName;
+        public int schoolId;
+        public string schoolDomain;
+    }
+
+    /// <summary>A platform user as the login answer gives it.</summary>
+    public class User
+    {
+        public string loginID;
+        public int id;
+        public string name;
+        public string zhuanName;
+        public string banName;
+        public string zwName;
+        public string tel;
+        public string mail;
+        public int sex;
+    }
+
+    /// <summary>A user's credentials: thirdParty is "" for a platform account, or the third party ("ilab") that holds it.</summary>
+    public class Account
+    {
+        public string password;
+        public string thirdParty = "";
+        public User user;
+    }
+
+    private class SchoolList
+    {
+        public School[] schoolInfos;
+    }
+
+    private class LoginAnswer
+    {
+        public int code;
+        public string msg;
+        public User user;
+    }
+
+    /// <summary>Serves the school list.</summary>
+    public static void ServeSchools(params School[] schools)
+    {
+        Handle(SchoolListPath, request => JsonMapper.ToJson(new SchoolList { schoolInfos = schools }));
+    }
+
+    /// <summary>Serves the login (query loginId, password, thirdParty) over these accounts.</summary>
+    public static void ServeLogin(params Account[] accounts)
+    {
+        Handle(LoginPath, request =>
+        {
+            string id, password, thirdParty;
+            request.query.TryGetValue("loginId", out id);
+            request.query.TryGetValue("password", out password);
+            request.query.TryGetValue("thirdParty", out thirdParty);
+            foreach (var account in accounts)
+                if (account.user.loginID == id && account.password == password && account.thirdParty == (thirdParty ?? ""))
+                    return JsonMapper.ToJson(new LoginAnswer { code = 1000, msg = "登录成功", user = account.user });
+            return JsonMapper.ToJson(new LoginAnswer { code = 1001, msg = "账号或密码错误" });
+        });
+    }
+}
