@@ -1,5 +1,3 @@
-using ILRuntime.Reflection;
-using ILRuntime.Runtime.Enviorment;
 using System;
 using System.Collections.Generic;
 using HotFixProject.UI;

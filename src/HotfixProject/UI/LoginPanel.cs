@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using LitJson;
 using System;
-using UnityEngine.SceneManagement;
-using BDFramwork.CoroutineTool;
 using UnityEngine.Networking;
 
 namespace HotFixProject.UI
