@@ -119,7 +119,7 @@ namespace HotFixProject.UI
             }
             else
             {
-                HotUIPanelManager.Instance.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, unityweb.error);
+                HotUIPanelManager.Instance.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, HintPoupPanel.HintType.hintBox, unityweb.error);
                 Debug.Log(unityweb.error);
             }
         }
