@@ -4,6 +4,7 @@ using GALBENO.Core;
 using HotFixProject;
 using HotfixProject;
 using HotfixProject.Table;
+using HotFixProject.UI;
 using NortetiaClient.ProfileHandler;
 using purchase;
 using static ExampleHost.TableBytes;
@@ -42,6 +43,17 @@ namespace ExampleHost
             HotfixNetWorkManager.FilterClubAsync(new PlayerRequestFilterClub { query = "N", page = 1, pageNum = 20 },
                 (header, reply) => Console.WriteLine("club search \"N\": errno " + header.Errno + ", clubs " + string.Join(",", reply.ids)));
             UnityEngine.Frames.Run();
+
+            // The lab app: the platform serves two sample schools; the host lays out its Canvas and starts the app,
+            // which asks the platform for the school list and shows it on the next frame.
+            LabPlatform.ServeSchools(
+                new LabPlatform.School { schoolName = "Riverside College", schoolId = 7, schoolDomain = "http://localhost:8001" },
+                new LabPlatform.School { schoolName = "Hillside Institute", schoolId = 9, schoolDomain = "http://localhost:8002" });
+            LabScene.LayOut();
+            AttributeManager.InstanceUIPlaneAttribute();
+            HotUIPanelManager.Init();
+            UnityEngine.Frames.Run();
+            Console.WriteLine("lab app, school choice: " + string.Join(", ", LabScene.ShownSchools()));
             return 0;
         }
 
