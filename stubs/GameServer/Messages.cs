@@ -164,7 +164,7 @@ namespace purchase
     public class PlayerRequestNodeClicked : NetCommand { }
     public class PlayerRequestOneKeyEquipMod : NetCommand { }
     public class CallbackOneKeyEquipMod : NetCommand { }
-    public class PlayerRecharge : NetCommand { }
+    public class PlayerRecharge : NetCommand { public Product product; }
     public class PlayerRequestRapidMineUAVCollect : NetCommand { }
     public class CallbackRapidMineUAVCollect : NetCommand { }
     public class PlayerRequestReceiveAccountTaskAward : NetCommand { }
@@ -210,7 +210,7 @@ namespace purchase
     public class PlayerRequestResonanceCrystalWearVoidArtifact : NetCommand { public int slot, voidArtifactId; }
     public class CallbackResonanceCrystalWearVoidArtifact : NetCommand { }
     public class PlayerRequestSaveChatConfig : NetCommand { }
-    public class PlayerRequestSaveConfigData : NetCommand { }
+    public class PlayerRequestSaveConfigData : NetCommand { public GameLogic.ConfigData configData; }
     public class PlayerRequestSelectBattleProgress : NetCommand { }
     public class CallbackSelectBattleProgress : NetCommand { }
     public class PlayerRequestSendFriendStamina : NetCommand { }

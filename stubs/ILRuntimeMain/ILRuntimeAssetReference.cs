@@ -12,7 +12,7 @@ namespace ILRuntimeMain
         {
             var found = FindNamed(transform, key);
             if (found == null && gameObject.placeholder)
-                found = transform.Find(key);
+                found = Shared(key) ?? Part(key);
             return found == null ? null : found.gameObject;
         }
 

@@ -1,5 +1,6 @@
-// Stand-in for the host's ILRuntimeMain.ILRuntimeUtil: OpenPanel makes the named window (a placeholder prefab, DESIGN.md
-// item 6) with an ILRuntimeWindow carrying the hotfix class the window table names, and opens it on the host's window stack.
+// Stand-in for the host's ILRuntimeMain.ILRuntimeUtil: OpenPanel clones the named window's prefab (a placeholder unless the
+// host put one in Resources, DESIGN.md item 6) with an ILRuntimeWindow carrying the hotfix class the window table names,
+// and opens it on the host's window stack.
 using System.Collections.Generic;
 using GameLogic;
 using QuaviNor.UI;
@@ -11,8 +12,8 @@ namespace ILRuntimeMain
     {
         /// <summary>
         /// Window name (folder + name, as opened) -> hotfix class. From the names the DLL opens, matched to its panel classes;
-        /// a window the host opens by its own name is listed under its class name. A name not listed opens a window
-        /// with no hotfix class (the two text-only privacy windows).
+        /// a window the host opens by its own name is listed under its class name. The two text-only privacy windows
+        /// carry no hotfix class (null), as does a name not listed.
         /// </summary>
         public static readonly Dictionary<string, string> Windows = new Dictionary<string, string>
         {
@@ -47,18 +48,36 @@ namespace ILRuntimeMain
             { "UISettingLanguagePanel", "HotfixProject.UI.UISettingLanguagePanel" },
             { "UIUseAssetDetail", "HotfixProject.UI.UIUseAssetDetail" },
             { "UIGuildInvite", "HotfixProject.UI.UIGuildInvite" },
+            { "Privacy_SDK/PrivacySDK_Window_2_Policy_Simple", null },
+            { "Privacy_SDK/PrivacySDK_Window_Logout_Text_Detail", null },
         };
 
+        /// <summary>
+        /// A part of a window's prefab (window class/part name, as its asset reference names it) -> the hotfix class that
+        /// part carries, for the templates a window clones and drives by name.
+        /// </summary>
+        public static readonly Dictionary<string, string> Parts = new Dictionary<string, string>
+        {
+            { "HotfixProject.UI.UIResonanceCrystalPanel/SlotPrefab", "HotfixProject.UI.UIResonanceCrystalDisplay" },
+            { "HotfixProject.UI.UIResonanceCrystalHeroLevelDetailPanel/HeroLevelInfoPrefab", "HotfixProject.UI.UIResonanceCrystalHeroLevelDetailDisplay" },
+        };
+
+        /// <summary>
+        /// Clones the window's prefab, Resources "UIWindows/" + name (a placeholder unless the host put one there), adds
+        /// the ILRuntimeWindow with the class of the window table and the opener's data, and opens it on the stack.
+        /// </summary>
         public static ILRuntimeWindow OpenPanel(string name, Dictionary<string, object> data = null)
         {
             string classPath;
             Windows.TryGetValue(name, out classPath);
-            var go = GameObject.Placeholder(name.Substring(name.LastIndexOf('/') + 1), true);
-            go.SetActive(false);
+            var prefab = Resources.Load<GameObject>("UIWindows/" + name);
+            prefab.SetActive(false);
+            var go = Object.Instantiate(prefab);
+            go.name = name.Substring(name.LastIndexOf('/') + 1);
             var node = GameObject.Find("Canvas/NormalNode");
             if (node != null)
                 go.transform.SetParent(node.transform, false);
-            var window = go.AddComponent<ILRuntimeWindow>();
+            var window = go.GetComponent<ILRuntimeWindow>() ?? go.AddComponent<ILRuntimeWindow>();
             window.ClassFullPath = classPath;
             window.InitedData = data;
             UIManager.Instance.Open(window);

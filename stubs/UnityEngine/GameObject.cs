@@ -115,7 +115,7 @@ namespace UnityEngine
             T found;
             if (TryGet(out found) || !placeholder)
                 return found;
-            return (T)(object)AddBlank(typeof(T));
+            return (T)AddBlank(typeof(T));
         }
 
         public Component GetComponent(Type type)
@@ -123,7 +123,7 @@ namespace UnityEngine
             foreach (var c in components)
                 if (type.IsInstanceOfType(c))
                     return c;
-            return placeholder ? AddBlank(type) : null;
+            return placeholder ? AddBlank(type) as Component : null;
         }
 
         public T[] GetComponents<T>()
@@ -139,7 +139,7 @@ namespace UnityEngine
             var found = GetComponentsInChildren<T>(includeInactive);
             if (found.Length > 0 || !placeholder)
                 return found.FirstOrDefault();
-            return (T)(object)AddBlank(typeof(T));
+            return (T)AddBlank(typeof(T));
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -255,11 +255,14 @@ namespace UnityEngine
             return false;
         }
 
-        /// <summary>A placeholder adds what is asked of it: the type itself, or for an abstract host type its first concrete one.</summary>
-        private Component AddBlank(Type type)
+        /// <summary>
+        /// A placeholder adds what is asked of it: the type itself, or for an abstract host type its first concrete one;
+        /// for a hotfix class, the host component that carries it (AddHosted).
+        /// </summary>
+        private object AddBlank(Type type)
         {
             if (!typeof(Component).IsAssignableFrom(type))
-                return null;
+                return AddHosted(type);
             if (type.IsAbstract)
                 type = type.Assembly.GetTypes().Where(t => type.IsAssignableFrom(t) && !t.IsAbstract)
                     .OrderBy(t => t.FullName, StringComparer.Ordinal).FirstOrDefault();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GameLogic;
+using GameManager = GameLogic.GameManager;
 using HotfixProject.Table;
 using I2.Loc;
 using ILRuntimeMain;
