@@ -139,11 +139,11 @@ namespace HotfixProject.UI
             }
             
             var param = new Dictionary<string, object>();
-            // Only the first award is passed to the dialog.
+            // Only the first award is passed to the dialog, which reads every value as an int.
             param["itemId"] = cellData.exchangeAwards[0].ID;
-            param["num"] = cellData.exchangeAwards[0].Num;
+            param["num"] = (int)cellData.exchangeAwards[0].Num;
             param["costId"] = cellData.moneyId;
-            param["costNumPerItem"] = cellData.moneyCost;
+            param["costNumPerItem"] = (int)cellData.moneyCost;
             // Remaining trades go in as the limit; -1 is read by the dialog as unlimited.
             param["limit"] = cellData.exchangeTimes;
 

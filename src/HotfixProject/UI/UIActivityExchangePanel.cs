@@ -4,6 +4,7 @@ using System.Linq;
 using QuaviNor;
 using QuaviNor.General;
 using GameLogic;
+using GameManager = GameLogic.GameManager;
 using QuaviNor.Table;
 using QuaviNor.UI;
 using ILRuntimeMain;

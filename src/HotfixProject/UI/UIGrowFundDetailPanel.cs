@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using CitrusNet.Phobos;
+using EvdeRex.Phobos;
 using QuaviNor;
 using QuaviNor.Table;
 using QuaviNor.UI;

@@ -7,7 +7,6 @@ using QuaviNor.UI;
 using FancyScrollView.Example08;
 using GameLogic;
 using HotfixProject.Component;
-using HotfixProject.Table;
 using ILRuntimeMain;
 using purchase;
 using UniRx;

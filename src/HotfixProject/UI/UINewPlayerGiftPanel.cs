@@ -4,10 +4,10 @@ using UnityEngine;
 using QuaviNor;
 using QuaviNor.UI;
 using GameLogic;
+using GameManager = GameLogic.GameManager;
 using UnityEngine.UI;
 using TMPro;
-using CitrusNet.Phobos;
-using QuaviNor.General.UI;
+using EvdeRex.Phobos;
 using QuaviNor.General;
 using purchase;
 
