@@ -10,6 +10,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using CitrusNet = EvdeRex;
 
 namespace HotfixProject.UI
 {

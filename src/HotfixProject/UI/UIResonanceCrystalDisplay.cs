@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using I2.Loc;
-using CitrusNet.Phobos;
+using EvdeRex.Phobos;
 using ILRuntimeMain;
 using GameLogic;
 using TMPro;

@@ -1,5 +1,4 @@
-using CitrusNet.Phobos;
-using MathGroup;
+using EvdeRex.Phobos;
 using QuaviNor.UI;
 using GameLogic;
 using purchase;
@@ -9,9 +8,7 @@ using System.Linq;
 using ILRuntimeMain;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.EventSystems;
 using TMPro;
-using static HotfixProject.NoticeDialog;
 using I2.Loc;
 using HotfixProject.Component;
 

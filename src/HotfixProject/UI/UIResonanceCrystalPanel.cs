@@ -3,6 +3,7 @@ using QuaviNor.InventoryPro;
 using QuaviNor.Table;
 using QuaviNor.UI;
 using GameLogic;
+using GameManager = GameLogic.GameManager;
 using HotfixProject.Table;
 using ILRuntimeMain;
 using purchase;
@@ -171,7 +172,8 @@ namespace HotfixProject.UI
             if (slotsObj.Count > 0)
                 return;
 
-            // One display slot per activation level row, numbered from 1.
+            // One display slot per activation level row, numbered from 1; RefreshUI(slotID) shows
+            // each display for its slot.
             int slotCount = ResonanceActivationLevelManager.Instance.GetAllItem().Count;
             for (int i = 0; i < slotCount; i++)
             {
@@ -179,7 +181,7 @@ namespace HotfixProject.UI
                 slot = UnityEngine.Object.Instantiate(slotPrefab, slotsRoot.transform);
                 slotsObj.Add(slot);
                 slot.GetComponent<ILRuntimeComponent>().InvokeMethod("BindUI");
-                slot.GetComponent<ILRuntimeComponent>().InvokeMethod("RefreshUI", i + 1, -1);
+                slot.GetComponent<ILRuntimeComponent>().InvokeMethod("RefreshUI", i + 1);
             }
 
             // The prefab is a scene object used as a template, so it is hidden once the copies

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using CitrusNet.Phobos;
+using EvdeRex.Phobos;
 using QuaviNor;
 using QuaviNor.UI;
 using GameLogic;

@@ -154,7 +154,7 @@ namespace HotfixProject.UI
             }
         }
 
-        public void RefreshUI(Item item, int count,bool onlyDisplay)
+        public void RefreshUI(Item item, int count,bool onlyDisplay = false)
         {
             coreSlot.RefreshUI(item,count,onlyDisplay,null);
         }
