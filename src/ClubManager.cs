@@ -8,7 +8,6 @@ using pbs;
 using System;
 using System.Linq;
 using GameLogic;
-using UserSystem;
 using HotfixProject.Table;
 using HotfixProject.UI;
 
@@ -16,7 +15,6 @@ using HotfixProject.UI;
 using QuaviNor.General;
 using QuaviNor.Table;
 
-using ILRuntimeMain.HotfixProject.Business;
 
 
 /// <summary>
@@ -258,11 +256,11 @@ public class ClubManager
 
         var headIcon = JSON.Parse(baseAttrib.Head);
         bool buyedForever = false;
-        // Both flags are read from the same "LifelongVIP" key, and a value that does not parse
-        // gives false.
+        // Each flag is read from its own key, "LifelongVIP" and "MonthVIP", and a value that does
+        // not parse gives false.
         bool.TryParse(baseAttrib.Ext["LifelongVIP"], out buyedForever);
         bool buyedMonth = false;
-        bool.TryParse(baseAttrib.Ext["LifelongVIP"], out buyedMonth);
+        bool.TryParse(baseAttrib.Ext["MonthVIP"], out buyedMonth);
 
         int fight = 0;
         string temp;

@@ -6,9 +6,7 @@ using HotfixProject.UI;
 using FancyScrollView;
 using HotfixProject.Component;
 using System.Security.Cryptography;
-using static ILRuntimeForText.ILRuntimeHelper;
 using QuaviNor.Table;
-using QuaviNor.Config;
 
 namespace HotfixProject
 {

@@ -55,5 +55,14 @@ using UnityEngine;
                 if(toLast)item.Owner.GetMono().transform.SetAsLastSibling();
                 return item;
             }
+
+            /// <summary>
+            /// The icon of the item a price is paid in (its TargetID), from the host's item table.
+            /// </summary>
+            public static Sprite GetIcon(Table.Price price)
+            {
+                var item = QuaviNor.Table.ItemManager.Instance.GetItem(price.TargetID);
+                return item == null ? null : item.GetSprite();
+            }
         }
     }

@@ -7,5 +7,6 @@ namespace ILRuntimeMain
     {
         showClubPage,
         showCrystal,
+        UpdateNewPlayerGiftGroup,
     }
 }

@@ -12,12 +12,6 @@ using XLua;
 using System;
 using HotfixProject.Component;
 using XLuaAPI;
-using XMLConfig;
-using XLuaTUIT;
-using citrus.utility.object_transformation;
-using DG.Tweening;
-using QuaviNor.General.UI;
-using HotfixProject.SkinSelection;
 
 namespace HotfixProject.UI
 {

@@ -2,7 +2,6 @@ using QuaviNor.UI;
 using pbs;
 using purchase;
 using EvdeRex.Phobos;
-using Common;
 using GameLogic;
 using ILRuntimeMain;
 using TMPro;

@@ -1,7 +1,6 @@
 using QuaviNor.UI;
 using pbs;
 using EvdeRex.Phobos;
-using Common;
 using GameLogic;
 using TMPro;
 using UnityEngine;

@@ -6,16 +6,14 @@ namespace HotfixProject.UI
     using UnityEngine;
     using ILRuntimeMain;
     using Table;
-    using MessagePack;
     using UnityEngine.UI;
-    using DG.Tweening;
     using TMPro;
     using UniRx;
     using purchase;
     using QuaviNor;
-    using QuaviNor.Table;
     using QuaviNor.UI;
     using GameLogic;
+    using GameManager = GameLogic.GameManager;
     using pbs;
     public class UIGuildExplore : PanelBase
     {

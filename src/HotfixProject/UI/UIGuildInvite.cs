@@ -3,9 +3,7 @@ namespace HotfixProject.UI
     using UnityEngine;
     using ILRuntimeMain;
     using Table;
-    using MessagePack;
     using UnityEngine.UI;
-    using DG.Tweening;
     using TMPro;
     using purchase;
     using QuaviNor.UI;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using QuaviNor.InventoryPro.Dialogs;
 using QuaviNor.UI;
-using DG.Tweening;
 using FancyScrollView.Example08;
 using GameLogic;
 using HotfixProject;
@@ -12,7 +11,6 @@ using pbs;
 using purchase;
 using TMPro;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace HotfixProject.UI

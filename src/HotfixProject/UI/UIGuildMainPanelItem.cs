@@ -6,7 +6,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
 using QuaviNor.UI;
-using Common;
 using GameLogic;
 using ILRuntimeMain;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using QuaviNor.UI;
 using HotfixProject;
+using HotfixProject.Table;
 using ILRuntimeMain;
 using TMPro;
 using UnityEngine;

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using TMPro;
 using QuaviNor;
 using QuaviNor.UI;
-using Common;
 using GameLogic;
 using ILRuntimeMain;
 

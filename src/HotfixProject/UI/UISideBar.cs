@@ -1,6 +1,5 @@
 using ILRuntimeMain;
 using System;
-using System.CodeDom;
 using System.Collections.Generic;
 using System.Text;
 using QuaviNor;
