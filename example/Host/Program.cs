@@ -5,13 +5,17 @@ using HotFixProject;
 using HotfixProject;
 using HotfixProject.Table;
 using NortetiaClient.ProfileHandler;
+using pbs;
 using purchase;
+using QuaviNor.UI;
+using UnityEngine;
 using static ExampleHost.TableBytes;
 
 namespace ExampleHost
 {
     /// <summary>
-    /// Does the Unity host's part: ships the table bytes, calls the DLL's load hooks, and prints what it shows.
+    /// Does the Unity host's part: ships the table bytes, calls the DLL's load hooks, starts the game's screens, and prints
+    /// what they show.
     /// </summary>
     public static class Program
     {
@@ -42,7 +46,53 @@ namespace ExampleHost
             HotfixNetWorkManager.FilterClubAsync(new PlayerRequestFilterClub { query = "N", page = 1, pageNum = 20 },
                 (header, reply) => Console.WriteLine("club search \"N\": errno " + header.Errno + ", clubs " + string.Join(",", reply.ids)));
             UnityEngine.Frames.Run();
+
+            // The game's start: the scene, the DLL's hooks and red dots, then the space-station hub.
+            new GameObject("NormalNode").transform.SetParent(new GameObject("Canvas").transform, false);
+            var club = SampleClub();
+            GameServer.Handle<GetClubReq>((req, head) => new GetClubRsp { Data = new GetClubData { Club = club } });
+            HotfixManager.Init();
+            ClubManager.UpdateMyClubData();
+            Frames.Run();
+            HotfixManager.AddRedDotNode();
+            Console.WriteLine("red dots: club " + RedDotManager.GetCount(HotfixManager.Path_Club) + ", club.manage " + RedDotManager.GetCount(HotfixManager.Path_Club_Manage)
+                + ", spacestation " + RedDotManager.GetCount("root.spacestation"));
+            var hub = ILRuntimeMain.ILRuntimeUtil.OpenPanel("UISpaceStationPanel");
+            Frames.Run();
+            Console.WriteLine("space station shown: " + string.Join("; ", HostCalls.Calls));
+            hub.AssetReference.GetButton("club").onClick.Invoke();
+            Frames.Run(3);
+            var guild = (ILRuntimeMain.ILRuntimeWindow)UIManager.Instance.windows[UIManager.Instance.windows.Count - 1];
+            Console.WriteLine("club button opened " + guild.name + ": " + guild.AssetReference.GetTMP("guildName").text + " (id " + guild.AssetReference.GetTMP("guildID").text
+                + "), level " + guild.AssetReference.GetTMP("guildLevel").text + ", members " + guild.AssetReference.GetTMP("guildNum").text
+                + ", notice \"" + guild.AssetReference.GetTMP("guildNotice").text + "\"");
             return 0;
+        }
+
+        /// <summary>A sample club of the player ("player-1", its president) with one member and one application.</summary>
+        public static ClubData SampleClub()
+        {
+            BaseAttrib Player(string uid, string name)
+            {
+                var attrib = new BaseAttrib { Uid = uid, Name = name, Head = "{\"Icon\":1,\"Frame\":1}", Level = 3, Online = true };
+                attrib.Ext["FightValue"] = "900";
+                attrib.Ext["MonthVIP"] = "false";
+                attrib.Ext["LifelongVIP"] = "false";
+                return attrib;
+            }
+            return new ClubData
+            {
+                Id = 7,
+                Name = "Nova",
+                Notice = "Train at nine",
+                Meta = new[] { new ValuePair { Name = "level", Value = new Value { VInt64 = 2 } }, new ValuePair { Name = "exp", Value = new Value { VInt64 = 120 } } },
+                MemberList = new[]
+                {
+                    new ClubMember { Userid = "player-1", Post = ClubPost.CPMaster, Attrib = Player("player-1", "Me"), IsOnline = true },
+                    new ClubMember { Userid = "u2", Post = ClubPost.CPNormal, Attrib = Player("u2", "Vega"), IsOnline = true },
+                },
+                ApplyList = new[] { new ClubApply { Userid = "u3", Attrib = Player("u3", "Rigel") } },
+            };
         }
 
         /// <summary>Sample config tables, as the host's Resources/ILTableData would hold them.</summary>

@@ -1,7 +1,6 @@
 using QuaviNor;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 namespace HotfixProject.UI
 {
