@@ -1,7 +1,7 @@
 // Stand-in for the host's ILRuntimeMain.ILRuntimeAssetReference, the members the game's screens call: a prefab's text
 // parameters (set on the prefab by the host, SetParam), sprites, unit displays, object lists and sound events. On a
-// placeholder a name missing below binds to the part of that name the enclosing window holds (a shared panel), else a
-// blank part is made; a part the table ILRuntimeUtil.Parts names carries its hotfix class.
+// placeholder a name missing below binds to the hotfix component of that name the enclosing window holds (a shared
+// panel), else a blank part is made; a part the table ILRuntimeUtil.Parts names carries its hotfix class.
 using System.Collections.Generic;
 using QuaviNor.UI;
 using UnityEngine;
@@ -57,9 +57,9 @@ namespace ILRuntimeMain
         }
 
         /// <summary>
-        /// A part of the enclosing prefab that a nested part's references may name too (a window's shared panels): the
-        /// nearest of that name below an ancestor, up to the window (within the placeholder prefab), leaving out what other
-        /// components' parts hold.
+        /// A hotfix component of the enclosing prefab that a nested part's references may name too (a window's shared
+        /// panels): the nearest of that name below an ancestor, up to the window (within the placeholder prefab), leaving
+        /// out what other components' parts hold.
         /// </summary>
         private Transform Shared(string key)
         {
@@ -78,9 +78,10 @@ namespace ILRuntimeMain
         {
             foreach (Transform child in root)
             {
-                if (child.name == key)
+                bool component = child.GetComponents<ILRuntimeComponent>().Length > 0;
+                if (component && child.name == key)
                     return child;
-                if (child.GetComponents<ILRuntimeComponent>().Length > 0)
+                if (component)
                     continue;
                 var found = FindShared(child, key);
                 if (found != null)
