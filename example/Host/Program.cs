@@ -6,13 +6,17 @@ using HotfixProject;
 using HotfixProject.Table;
 using HotFixProject.UI;
 using NortetiaClient.ProfileHandler;
+using pbs;
 using purchase;
+using QuaviNor.UI;
+using UnityEngine;
 using static ExampleHost.TableBytes;
 
 namespace ExampleHost
 {
     /// <summary>
-    /// Does the Unity host's part: ships the table bytes, calls the DLL's load hooks, and prints what it shows.
+    /// Does the Unity host's part: ships the table bytes, calls the DLL's load hooks, starts the game's screens, and prints
+    /// what they show.
     /// </summary>
     public static class Program
     {
@@ -44,7 +48,29 @@ namespace ExampleHost
                 (header, reply) => Console.WriteLine("club search \"N\": errno " + header.Errno + ", clubs " + string.Join(",", reply.ids)));
             UnityEngine.Frames.Run();
 
-            // The lab app: the platform serves two sample schools; the host lays out its Canvas and starts the app,
+            // The game's start: the scene, the DLL's hooks and red dots, then the space-station hub.
+            new GameObject("NormalNode").transform.SetParent(new GameObject("Canvas").transform, false);
+            var club = SampleClub();
+            GameServer.Handle<GetClubReq>((req, head) => new GetClubRsp { Data = new GetClubData { Club = club } });
+            HotfixManager.Init();
+            ClubManager.UpdateMyClubData();
+            Frames.Run();
+            HotfixManager.AddRedDotNode();
+            Console.WriteLine("red dots: club " + RedDotManager.GetCount(HotfixManager.Path_Club) + ", club.manage " + RedDotManager.GetCount(HotfixManager.Path_Club_Manage)
+                + ", spacestation " + RedDotManager.GetCount("root.spacestation"));
+            var hub = ILRuntimeMain.ILRuntimeUtil.OpenPanel("UISpaceStationPanel");
+            Frames.Run();
+            Console.WriteLine("space station shown: " + string.Join("; ", HostCalls.Calls));
+            hub.AssetReference.GetButton("club").onClick.Invoke();
+            Frames.Run(3);
+            var guild = (ILRuntimeMain.ILRuntimeWindow)UIManager.Instance.windows[UIManager.Instance.windows.Count - 1];
+            Console.WriteLine("club button opened " + guild.name + ": " + guild.AssetReference.GetTMP("guildName").text + " (id " + guild.AssetReference.GetTMP("guildID").text
+                + "), level " + guild.AssetReference.GetTMP("guildLevel").text + ", members " + guild.AssetReference.GetTMP("guildNum").text
+                + ", notice \"" + guild.AssetReference.GetTMP("guildNotice").text + "\"");
+
+            // The lab app is the host's other app: it starts in a fresh scene.
+            Frames.Reset();
+            // The platform serves two sample schools; the host lays out its Canvas and starts the app,
             // which asks the platform for the school list and shows it on the next frame.
             LabPlatform.ServeSchools(
                 new LabPlatform.School { schoolName = "Riverside College", schoolId = 7, schoolDomain = "http://localhost:8001" },
@@ -55,6 +81,32 @@ namespace ExampleHost
             UnityEngine.Frames.Run();
             Console.WriteLine("lab app, school choice: " + string.Join(", ", LabScene.ShownSchools()));
             return 0;
+        }
+
+        /// <summary>A sample club of the player ("player-1", its president) with one member and one application.</summary>
+        public static ClubData SampleClub()
+        {
+            BaseAttrib Player(string uid, string name)
+            {
+                var attrib = new BaseAttrib { Uid = uid, Name = name, Head = "{\"Icon\":1,\"Frame\":1}", Level = 3, Online = true };
+                attrib.Ext["FightValue"] = "900";
+                attrib.Ext["MonthVIP"] = "false";
+                attrib.Ext["LifelongVIP"] = "false";
+                return attrib;
+            }
+            return new ClubData
+            {
+                Id = 7,
+                Name = "Nova",
+                Notice = "Train at nine",
+                Meta = new[] { new ValuePair { Name = "level", Value = new Value { VInt64 = 2 } }, new ValuePair { Name = "exp", Value = new Value { VInt64 = 120 } } },
+                MemberList = new[]
+                {
+                    new ClubMember { Userid = "player-1", Post = ClubPost.CPMaster, Attrib = Player("player-1", "Me"), IsOnline = true },
+                    new ClubMember { Userid = "u2", Post = ClubPost.CPNormal, Attrib = Player("u2", "Vega"), IsOnline = true },
+                },
+                ApplyList = new[] { new ClubApply { Userid = "u3", Attrib = Player("u3", "Rigel") } },
+            };
         }
 
         /// <summary>Sample config tables, as the host's Resources/ILTableData would hold them.</summary>
