@@ -1,4 +1,4 @@
-// Stand-in for the lab app host's IEnumeratorTool: runs the DLL's coroutines on a host object, on the frame loop
+// Stand-in for the lab app host's IEnumeratorTool: runs (and stops) coroutines on a host object, on the frame loop
 // (DESIGN.md item 2).
 using System.Collections;
 using UnityEngine;
@@ -17,6 +17,12 @@ public partial class IEnumeratorTool
         if (runner == null)
             runner = new GameObject("IEnumeratorTool").AddComponent<Runner>();
         return runner.StartCoroutine(routine);
+    }
+
+    public static void StopCoroutine(Coroutine routine)
+    {
+        if (runner != null)
+            runner.StopCoroutine(routine);
     }
 
     private class Runner : MonoBehaviour
