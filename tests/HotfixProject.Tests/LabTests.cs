@@ -137,6 +137,7 @@ namespace HotfixTests
             Assert.Equal("Li Lei", LogininfoArray.CurrentLogininfo.user.name);
             Assert.Equal(41, LogininfoArray.CurrentLogininfo.user.id);
             Assert.Single(HostCalls.Of("RecordLabDataManager.InitRecodLabData"));
+            Assert.True(Lab.Shown("实验大厅Panel"));
         }
 
         [Fact]

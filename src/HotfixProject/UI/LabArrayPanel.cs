@@ -183,7 +183,7 @@ namespace HotFixProject.UI
                     // list.
                     if (!LabItypeDict.ContainsKey(_tempstring))
                     {
-                        GameObject temp_labtype = Instantiate(labtypeitem.gameObject, labtypeTrans);
+                        GameObject temp_labtype = UnityEngine.Object.Instantiate(labtypeitem.gameObject, labtypeTrans);
                         temp_labtype.name = _tempstring;
                         temp_labtype.GetComponentInChildren<Text>().text = _tempstring;
                         temp_labtype.SetActive(true);
@@ -356,7 +356,7 @@ namespace HotFixProject.UI
                         _tempstring = LabItemControl.LabItemArray.LabTypes[labtype_Level1][i];
                         if (!LabItypeDict.ContainsKey(_tempstring))
                         {
-                            GameObject temp_labtype = Instantiate(labtypeitem.gameObject, labtypeTrans);
+                            GameObject temp_labtype = UnityEngine.Object.Instantiate(labtypeitem.gameObject, labtypeTrans);
                             temp_labtype.name = _tempstring;
                             temp_labtype.GetComponentInChildren<Text>().text = _tempstring;
                             temp_labtype.SetActive(true);
@@ -387,7 +387,7 @@ namespace HotFixProject.UI
                             // sub-types is cloned once, in the first sub-type it is met.
                             if (!CreatedLabItem.Contains(labItem))
                             {
-                                GameObject temp_labObj = Instantiate(labitem.gameObject, labItemTrans);
+                                GameObject temp_labObj = UnityEngine.Object.Instantiate(labitem.gameObject, labItemTrans);
                                 temp_labObj.name = labItem.scan;
                                 temp_labObj.GetComponentInChildren<Text>().text = labItem.cName;
                                 if (labItem.labStatus != 0)
@@ -522,14 +522,14 @@ namespace HotFixProject.UI
             //销毁克隆的实验类型label
             foreach (var item in LabItypeDict.Values)
             {
-                Destroy(item);
+                UnityEngine.Object.Destroy(item);
             }
             //销毁克隆的实验类型label下的obj
             foreach (var item in LabItemDict.Values)
             {
                 foreach (var obj in item)
                 {
-                    Destroy(obj);
+                    UnityEngine.Object.Destroy(obj);
                 }
             }
             //清空存储结构体

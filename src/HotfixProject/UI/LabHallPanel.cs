@@ -185,10 +185,9 @@ namespace HotFixProject.UI
                 {
                     if (labitems.Count >= 4)
                         return;
-                    // The first lab in warning state ends the fill-up completely rather than
-                    // skipping only that lab, so fewer than four may show.
+                    // A lab in warning state is skipped; the fill goes on with the next one.
                     if (item.Value._LabItemState == LabItem.LabItemState.warning)
-                        return;
+                        continue;
                     if (!labitems.ContainsKey(item.Value))
                     {
                         GameObject temp_labObj = CreatLabItemObj(item.Value);
@@ -200,7 +199,7 @@ namespace HotFixProject.UI
 
         GameObject CreatLabItemObj(LabItem labItem)
         {
-            GameObject temp_labObj = Instantiate(labItemObj.gameObject, labItemNode);
+            GameObject temp_labObj = UnityEngine.Object.Instantiate(labItemObj.gameObject, labItemNode);
             temp_labObj.SetActive(true);
             temp_labObj.name = labItem.scan;
             temp_labObj.GetComponentInChildren<Text>().text = labItem.cName;
@@ -240,7 +239,7 @@ namespace HotFixProject.UI
         {
             foreach (var item in labitems.Values)
             {
-                Destroy(item);
+                UnityEngine.Object.Destroy(item);
             }
             labitems.Clear();
         }

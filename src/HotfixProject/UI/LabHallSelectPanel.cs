@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Gameplay;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;

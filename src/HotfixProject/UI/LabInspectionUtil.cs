@@ -35,6 +35,7 @@ namespace HotFixProject.UI
         实学大厅Panel,
         提示弹框Panel,
         场景过渡Panel,
+        考试详情Panel,
     }
 
     /// <summary>
