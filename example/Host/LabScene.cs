@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace ExampleHost
 {
-    /// <summary>The lab app's scene as its host lays it out, and what the school choice shows.</summary>
+    /// <summary>The lab app's scene as its host lays it out, and what the school choice and the hall show.</summary>
     public static class LabScene
     {
         /// <summary>A Canvas with the NormalNode the lab panels open under.</summary>
@@ -23,6 +23,17 @@ namespace ExampleHost
             foreach (Transform button in content.transform)
                 if (button.name != "学校名称Btn" && button.gameObject.activeSelf)
                     names.Add(button.GetComponent<Text>().text);
+            return names;
+        }
+
+        /// <summary>The names of the labs on the hall's cards, in order (the template card left out).</summary>
+        public static List<string> HallCards()
+        {
+            var names = new List<string>();
+            var cards = GameObject.Find("Canvas/NormalNode/实验大厅Panel/大厅资源/推荐/实验集合");
+            foreach (Transform card in cards.transform)
+                if (card.name != "实验Item")
+                    names.Add(card.GetComponentInChildren<Text>().text);
             return names;
         }
     }
