@@ -26,6 +26,17 @@ namespace ExampleHost
             return names;
         }
 
+        /// <summary>The user types the school and confirms it, then types the account and password and logs in.</summary>
+        public static void LogIn(string school, string id, string password)
+        {
+            var panels = GameObject.Find("Canvas/NormalNode").transform;
+            panels.Find("选择学校Panel/选择院校背景/院校输入框").GetComponent<InputField>().text = school;
+            panels.Find("选择学校Panel/选择院校背景/确定Btn").GetComponent<Button>().onClick.Invoke();
+            panels.Find("登录账号Panel/登录背景/账号Input").GetComponent<InputField>().text = id;
+            panels.Find("登录账号Panel/登录背景/密码Input").GetComponent<InputField>().text = password;
+            panels.Find("登录账号Panel/登录背景/登录Btn").GetComponent<Button>().onClick.Invoke();
+        }
+
         /// <summary>The names of the labs on the hall's cards, in order (the template card left out).</summary>
         public static List<string> HallCards()
         {

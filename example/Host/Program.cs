@@ -54,6 +54,17 @@ namespace ExampleHost
             HotUIPanelManager.Init();
             UnityEngine.Frames.Run();
             Console.WriteLine("lab app, school choice: " + string.Join(", ", LabScene.ShownSchools()));
+
+            // A student of Riverside logs in; the hall loads the school's labs on the next frame and shows them as cards.
+            LabPlatform.ServeLogin(new LabPlatform.Account { password = "pw1", user = new LabPlatform.User { loginID = "s1001", id = 41, name = "Li Lei" } });
+            LabPlatform.ServeLabs(
+                new LabPlatform.Lab { scan = "L01", cName = "Simple Pendulum", type1 = "物理类", type2 = "力学", recommend = true, length = 10485760 },
+                new LabPlatform.Lab { scan = "L02", cName = "Convex Lens", type1 = "物理类", type2 = "光学", exam = true, length = 5242880 },
+                new LabPlatform.Lab { scan = "L03", cName = "Flame Test", type1 = "化学类", type2 = "无机化学", length = 5242880 });
+            LabPlatform.ServeExams();
+            LabScene.LogIn("Riverside College", "s1001", "pw1");
+            UnityEngine.Frames.Run(2);
+            Console.WriteLine("lab app, hall: " + string.Join(", ", LabScene.HallCards()));
             return 0;
         }
 
