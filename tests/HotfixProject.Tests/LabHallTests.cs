@@ -332,5 +332,21 @@ namespace HotfixTests
             Assert.Equal("加载实验资源出错，请重试；或删除实验重新下载。", Text(Detail, Popup + "HintInfo"));
             Assert.Empty(HostCalls.Of("LoadLabSceneControl.OpenLabScene"));
         }
+
+        [Fact]
+        public void AnExamRowReusedForAnotherLabShowsOnlyThatLabsBadge()
+        {
+            var final = new LabPlatform.Exam { paperId = "P8", c_name = "Chemistry Final", status = "1", labs = new[] { "L06", "L05" } };
+            Lab.EnterHall(() => LabPlatform.ServeExams(Lab.Midterm, final));
+            const string Row = "考试详情Panel/下方Rect/实验集合/Content/";
+            HotUIPanelManager.App_ShowPanel("考试详情Panel", new List<object> { "P7" });
+            Frames.Run();
+            Assert.True(Lab.Shown(Row + "L02/其他状态/测试状态"));
+
+            HotUIPanelManager.App_ShowPanel("考试详情Panel", new List<object> { "P8" });
+            Frames.Run();
+            Assert.True(Lab.Shown(Row + "L05/其他状态/警告状态"));
+            Assert.False(Lab.Shown(Row + "L05/其他状态/测试状态"));
+        }
     }
 }

@@ -321,6 +321,10 @@ namespace HotFixProject.UI
             // reads it back when opening the lab details.
             labRecordItem.name = ListViewDataSource[_labItemIndex].scan;
             lab_name_text.text = ListViewDataSource[_labItemIndex].cName;
+            // Rows are recycled, so the badges of the lab the row showed before are switched off first.
+            otherStateTran.Find("测试状态").gameObject.SetActive(false);
+            otherStateTran.Find("未解锁状态").gameObject.SetActive(false);
+            otherStateTran.Find("警告状态").gameObject.SetActive(false);
 
             switch (ListViewDataSource[_labItemIndex].labStatus)
             {
