@@ -74,11 +74,16 @@ public static partial class LabPlatform
         public string[] labs;
     }
 
-    /// <summary>Serves the catalogue, each lab's state (query scan) and each lab's package head (query scan).</summary>
+    /// <summary>Serves the catalogue, each lab's listing (query scan; {} for a lab not listed) and each lab's package head
+    /// (query scan; version 0 for a lab not listed).</summary>
     public static void ServeLabs(params Lab[] labs)
     {
         Handle(LabListPath, request => JsonMapper.ToJson(new LabList { labs = labs }));
-        Handle(LabStatePath, request => JsonMapper.ToJson(Find(labs, request)));
+        Handle(LabStatePath, request =>
+        {
+            var lab = Find(labs, request);
+            return lab == null ? "{}" : JsonMapper.ToJson(lab);
+        });
         Handle(LabPackagePath, request =>
         {
             var lab = Find(labs, request);
