@@ -54,7 +54,7 @@ namespace HotfixTests
             Assert.Equal(2, PersonalInfoCollectSettingManager.Instance.GetAllItem().Count);
             Assert.Equal(2, PriceManager.Instance.GetAllItem().Count);
             Assert.Equal(2, ResonanceActivationLevelManager.Instance.GetAllItem().Count);
-            Assert.Equal(2, ResonanceCrystalExpConfigManager.Instance.GetAllItem().Count);
+            Assert.Equal(3, ResonanceCrystalExpConfigManager.Instance.GetAllItem().Count);
             Assert.Single(ResonanceLockTimeManager.Instance.GetAllItem());
             Assert.Single(ResonanceParmManager.Instance.GetAllItem());
         }

@@ -62,7 +62,8 @@ namespace HotfixTests
                 2, Row(2, 100));
             Put("ResonanceCrystalExpConfig",
                 1, Row(1, 1, 100, 10),
-                2, Row(2, 2, 300, 20));
+                2, Row(2, 2, 300, 20),
+                71, Row(71, 71, 500, 30));
             Put("ResonanceLockTime",
                 1, Row(1, "Takeoff", 600));
             Put("ResonanceParm",

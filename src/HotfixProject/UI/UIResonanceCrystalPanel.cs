@@ -501,6 +501,7 @@ namespace HotfixProject.UI
                             // rest falls to the lower types.
                             itemUseCount = num;
                             needExp -= itemExp;
+                            useExp -= itemExp;
 
                         }
                         // Only positive counts are sent, so useChunks never holds a zero entry.
