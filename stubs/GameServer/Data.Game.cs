@@ -60,14 +60,14 @@ namespace purchase
             return item == null ? null : VoidArtifactDatabase.Instance.Get(item.TargetID);
         }
 
-        /// <summary>Whether another artifact of the same item sits in a slot of the resonance crystal.</summary>
+        /// <summary>Whether an artifact of the same item (this one too) sits in a slot of the resonance crystal.</summary>
         public bool IsSameItemArtifactInResonanceCrystal()
         {
             var crystal = GameManager.Instance.savedData.resonanceCrystal;
             foreach (var slot in crystal.slots.Values)
             {
                 var other = MethodExtensionGlobal.GetVoidArtifactValueByID(slot.voidArtifactId);
-                if (other != null && other.id != id && other.itemID == itemID)
+                if (other != null && other.itemID == itemID)
                     return true;
             }
             return false;

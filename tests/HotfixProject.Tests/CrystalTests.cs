@@ -45,6 +45,9 @@ namespace HotfixTests
             foreach (var term in new[] { "Resonance_Crystal_Hero_Level_Sum", "Resonance_Crystal_Hero_Level", "ResonanceCrystal_Unlock_Level",
                 "ResonanceCrystal_Unlock_Level_Desc", "resonancecrystal_cd" })
                 LocalizationManager.AddTerm(term, "{0}");
+            foreach (var term in new[] { "ResonanceCrystal_Error_Level_Not_Enough", "ResonanceCrystal_Error_Exp_Not_Enough", "ResonanceCrystal_Error_Exp_Full",
+                "ResonanceCrystal_Error_Level_Max", "NoticeError_No_EnoughCassette", "NoticeError_Resonance_Crystal_Equip_Target_Empty" })
+                LocalizationManager.AddTerm(term, term);
             ItemManager.Instance.Add(new Item { ID = 4001, TargetID = 601 }, new Item { ID = 4002, TargetID = 602 }, new Item { ID = 4003, TargetID = 603 },
                 new Item { ID = 4004, TargetID = 604 }, new Item { ID = Chunk10, TargetID = 10 }, new Item { ID = Chunk100, TargetID = 100 });
             VoidArtifactDatabase.Instance.Add(
@@ -212,7 +215,6 @@ namespace HotfixTests
         public void EnergyIsFilledFromChunksAndTheCrystalLevelsUp()
         {
             var save = Start(exp: 115);
-            LocalizationManager.AddTerm("ResonanceCrystal_Error_Exp_Not_Enough", "Not enough energy");
             save.items[Chunk10] = 50;
             save.items[Chunk100] = 3;
             save.cassette.Value = 40;
@@ -239,7 +241,7 @@ namespace HotfixTests
             Assert.Equal(3, GameScreens.Part(window, "LevelUpSlots_2").GetComponent<ILRuntimeComponent>().AssetReference.GetGameObj("CoreSlot").GetComponent<PortraitUIMobileUnitDisplay>().Count);
 
             window.AssetReference.GetButton("LevelUpBtn").onClick.Invoke();
-            Assert.Equal("Not enough energy", UIManager.Instance.confirmationDialog.Last.Content);
+            Assert.Equal("ResonanceCrystal_Error_Exp_Not_Enough", UIManager.Instance.confirmationDialog.Last.Content);
             window.AssetReference.GetButton("FillBtn").onClick.Invoke();
             Frames.Run();
             Assert.Equal(new Dictionary<int, int> { { Chunk100, 3 }, { Chunk10, 9 } }, used);
@@ -277,6 +279,89 @@ namespace HotfixTests
 
             detail.AssetReference.GetButton("QuitButtn").onClick.Invoke();
             Assert.Same(crystal, UIManager.Instance.windows.Last());
+        }
+    
+        [Fact]
+        public void ASlotIsLockedWithoutAnEntryOrWhenInvalidAndEmptyAndAnInvalidSlotsArtifactAddsNothing()
+        {
+            var save = Start();
+            save.resonanceCrystal.slots[1] = new ResonanceCrystalSlot { voidArtifactId = 501, invalid = true };
+            var window = Open();
+            Assert.True(Slot(window, 1).GetGameObj("InActiveGameObj").activeSelf);
+            Assert.False(Slot(window, 1).GetGameObj("ArtifactGameObj").activeSelf);
+            Assert.Equal("0", GameScreens.Tmp(window, "ResonanceCrystalAddDmgText"));
+            Assert.True(Slot(window, 2).GetGameObj("LockGameObj").activeSelf);
+            Assert.Equal("100", Slot(window, 2).GetTMP("UnlockLevelText").text);
+
+            save.resonanceCrystal.slots[1] = new ResonanceCrystalSlot { invalid = true };
+            window = Open();
+            Assert.Equal("Lock", Card(window, 1));
+            Assert.Equal("0", Slot(window, 1).GetTMP("UnlockLevelText").text);
+        }
+
+        [Fact]
+        public void TheEquipPanelOffersNoArtifactOfAnItemInTheCrystalAndNeedsAChoice()
+        {
+            var save = Start();
+            save.voidArtifactInBag[505] = new VoidArtifactValue { id = 505, itemID = 4001, level = 1 };
+            save.resonanceCrystal.slots[1] = new ResonanceCrystalSlot { voidArtifactId = 501 };
+            save.resonanceCrystal.slots[2] = new ResonanceCrystalSlot();
+            GameServer.Handle<PlayerRequestResonanceCrystalWearVoidArtifact>((req, head) =>
+            {
+                head.Errno = 3;
+                return null;
+            });
+            var window = Open();
+            Slot(window, 2).GetButton("EmptyBtn").onClick.Invoke();
+            Frames.Run(2);
+            var equip = GameScreens.Part(window, "EquipPanel").GetComponent<ILRuntimeComponent>().AssetReference;
+            var cells = equip.GetGameObj("GridView").GetComponent<PortraitUIMobileResonanceCrystalEquipView>().Cells;
+            Assert.Equal(new[] { 502 }, cells.Where(c => c.gameObject.activeSelf).Select(c => c.ArtifactValue.id));
+
+            equip.GetButton("ConfirmBtn").onClick.Invoke();
+            Assert.Equal("NoticeError_Resonance_Crystal_Equip_Target_Empty", HostCalls.Of("UIManager.commonHint.ShowErrorHint").Single()[0]);
+            cells[0].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            cells[0].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.Equal("0", equip.GetTMP("Num_Life").text);
+            Assert.False(cells[0].ShownSelected);
+            equip.GetButton("ConfirmBtn").onClick.Invoke();
+            Assert.Empty(ServiceNetworkManager.Instance.Service.Sent);
+
+            cells[0].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            equip.GetButton("ConfirmBtn").onClick.Invoke();
+            Frames.Run();
+            Assert.True(equip.GetGameObj("SelfGameObj").activeSelf);
+            Assert.Equal("Empty", Card(window, 2));
+        }
+
+        [Fact]
+        public void FillingAndLevellingAreRefusedBelowLevel70WhenFullShortOfTapeOrAtTheLastLevel()
+        {
+            var save = Start(level: 69, exp: 505);
+            save.items[Chunk10] = 50;
+            var window = Open();
+            var fill = window.AssetReference.GetButton("FillBtn");
+            var levelUp = window.AssetReference.GetButton("LevelUpBtn");
+            Assert.False(GameScreens.Part(window, "LevelUpPanel").activeSelf);
+            fill.onClick.Invoke();
+            levelUp.onClick.Invoke();
+
+            save.resonanceCrystal.level = 70;
+            save.cassette.Value = 29;
+            fill.onClick.Invoke();
+            levelUp.onClick.Invoke();
+            save.resonanceCrystal.level = 71;
+            fill.onClick.Invoke();
+            Assert.Equal(new object[] { "ResonanceCrystal_Error_Level_Not_Enough", "ResonanceCrystal_Error_Level_Not_Enough", "ResonanceCrystal_Error_Exp_Full", "ResonanceCrystal_Error_Level_Max" },
+                UIManager.Instance.confirmationDialog.Shown.Select(d => d.Content));
+            Assert.Equal("NoticeError_No_EnoughCassette", HostCalls.Of("UIManager.commonHint.ShowErrorHint").Single()[0]);
+
+            save.resonanceCrystal.level = 70;
+            save.resonanceCrystal.exp = 0;
+            save.items.Clear();
+            fill.onClick.Invoke();
+            Frames.Run();
+            Assert.Empty(ServiceNetworkManager.Instance.Service.Sent);
         }
     }
 }
