@@ -36,9 +36,9 @@ namespace HotfixTests
             Assert.Empty(exceptions);
         }
 
-        // Artifacts: 501 attack (item 4001), 502 defence (item 4002), 503 a base artifact, 504 fodder.
         private const int Chunk10 = 7001, Chunk100 = 7002;
 
+        /// <summary>Level 70 with 120 energy; in the bag 501 (attack), 502 (defence), 503 (the base artifact), 504 (fodder); heroes at 30 and 45.</summary>
         private static PlayerSaveData Start(int level = 70, long exp = 120)
         {
             GameScreens.Start();
@@ -86,7 +86,7 @@ namespace HotfixTests
         private static string Card(ILRuntimeWindow window, int id)
         {
             var card = Slot(window, id).GetGameObj("CoreSlot").GetComponent<ILRuntimeComponent>().AssetReference;
-            return string.Join(",", new[] { "Lock", "Empty", "Artifact", "CD" }.Where(s => card.GetGameObj(s == "Lock" ? "LockGameObj" : s == "Empty" ? "EmptyGameObj" : s == "Artifact" ? "ArtifactGameObj" : "CDGameObj").activeSelf));
+            return string.Join(",", new[] { "Lock", "Empty", "Artifact", "CD" }.Where(state => card.GetGameObj(state + "GameObj").activeSelf));
         }
 
         [Fact]
@@ -113,7 +113,7 @@ namespace HotfixTests
             Frames.Run(90, 1f);
             Assert.Equal("Empty", Card(window, 2));
         }
-    
+
         [Fact]
         public void AnArtifactChosenInTheEquipPanelIsWornOnTheEmptySlot()
         {
@@ -148,7 +148,7 @@ namespace HotfixTests
             Assert.Equal("90", Slot(window, 1).GetTMP("Num_Life").text);
             Assert.Equal("3", GameScreens.Tmp(window, "ResonanceCrystalAddDmgText"));
         }
-    
+
         [Fact]
         public void TakingAnArtifactOffShowsTheLockTimeAndCoolsTheSlotDown()
         {
@@ -280,7 +280,7 @@ namespace HotfixTests
             detail.AssetReference.GetButton("QuitButtn").onClick.Invoke();
             Assert.Same(crystal, UIManager.Instance.windows.Last());
         }
-    
+
         [Fact]
         public void ASlotIsLockedWithoutAnEntryOrWhenInvalidAndEmptyAndAnInvalidSlotsArtifactAddsNothing()
         {
