@@ -35,7 +35,7 @@ namespace HotfixTests
             Assert.Null(ClubConfigManager.Instance.GetItem(9));
             Assert.Null(ClubExploreManager.Instance.GetItem(9));
             Assert.Null(ClubLevelInfoManager.Instance.GetItem(9));
-            Assert.Null(ClubPostPermissionManager.Instance.GetItem(ClubPermission.ClubMemberFire));
+            Assert.Null(ClubPostPermissionManager.Instance.GetItem((ClubPermission)9));
             Assert.Null(FunctionUnlockManager.Instance.GetItem(UnlockFunction.UF_Tower));
             Assert.Null(LocalizeTableManager.Instance.GetItem(9));
             Assert.Null(PersonalInfoCollectSettingManager.Instance.GetItem(9));
@@ -48,7 +48,7 @@ namespace HotfixTests
             Assert.Single(ClubConfigManager.Instance.GetAllItem());
             Assert.Equal(2, ClubExploreManager.Instance.GetAllItem().Count);
             Assert.Equal(2, ClubLevelInfoManager.Instance.GetAllItem().Count);
-            Assert.Equal(2, ClubPostPermissionManager.Instance.GetAllItem().Count);
+            Assert.Equal(6, ClubPostPermissionManager.Instance.GetAllItem().Count);
             Assert.Single(FunctionUnlockManager.Instance.GetAllItem());
             Assert.Single(LocalizeTableManager.Instance.GetAllItem());
             Assert.Equal(2, PersonalInfoCollectSettingManager.Instance.GetAllItem().Count);

@@ -45,7 +45,11 @@ namespace HotfixTests
                 2, Row(2, 300, 30, 2, 5, 80));
             Put("ClubPostPermission",
                 0, Row(0, "Perm_Demise", true, false),
-                2, Row(2, "Perm_Notice", true, true));
+                1, Row(1, "Perm_PostChange", true, false),
+                2, Row(2, "Perm_Notice", true, true),
+                3, Row(3, "Perm_MemberManage", true, true),
+                4, Row(4, "Perm_MemberFire", true, false),
+                5, Row(5, "Perm_Desc", true, false));
             Put("FunctionUnlock",
                 2, Row(2, null, true, false, "Tips_Gift", null, null, "Name_Gift"));
             long key = CommonUtility.Crc32.Compute(LocalizedKey);
