@@ -66,6 +66,11 @@ namespace HotfixTests
             Frames.Run(3);
         }
 
+        private static bool Shown(ILRuntimeComponent owner, string button)
+        {
+            return owner.AssetReference.GetButton(button).gameObject.activeSelf;
+        }
+
         private static List<string> Hints()
         {
             return HostCalls.Of("UIManager.commonHint.ShowErrorHint").Select(a => (string)a[0]).ToList();
@@ -142,7 +147,8 @@ namespace HotfixTests
         [Fact]
         public void TheHubsClubButtonShowsTheOwnGuildAndAMemberRowOpensTheMembersDetail()
         {
-            Begin();
+            var club = Begin();
+            club.MemberList = club.MemberList.Reverse().ToArray();
             ClubManager.ClearCacheClub();
             var station = Open("UISpaceStationPanel");
             Press(station, "club");
@@ -215,6 +221,29 @@ namespace HotfixTests
             return new ClubSimpleData { Id = 8, Name = "Orion", Desc = "Stars", MemberNum = 12, Meta = new[] { GameScreens.Meta("level", 2) }, OwnerAttrib = GameScreens.Player("o8", "Altair", false) };
         }
 
+        [Fact]
+        public void ASearchWithinASecondIsRefusedAndOneFindingNothingEmptiesTheList()
+        {
+            Begin();
+            LocalizationManager.AddTerm("ErrHint_SearchResultEmpty", "ErrHint_SearchResultEmpty");
+            ServeClubs(3);
+            var recruit = Open("guild/ui_guild_recruit");
+            var input = GameScreens.Part(recruit, "InputField").GetComponent<TMP_InputField>();
+            input.text = "Club101";
+            Press(recruit, "btnSearch");
+            Press(recruit, "btnRefresh");
+            Assert.Equal(new[] { "ErrHint_CoolDownHint", "ErrHint_CoolDownHint" }, Hints());
+            Assert.Equal("Club101", input.text);
+            GameScreens.Part(recruit, "guildScrview").GetComponent<FancyScrollView.Scroller>().onScrollToBottom.Invoke();
+            Assert.Single(Sent<PlayerRequestFilterClub>());
+
+            Frames.Run(30);
+            input.text = "Vega";
+            Press(recruit, "btnSearch");
+            Assert.Equal("ErrHint_SearchResultEmpty", Hints().Last());
+            Assert.Empty(Rows(recruit, "guildScrview"));
+        }
+
         // Job 4
         [Fact]
         public void AnotherGuildsDetailShowsItAndTheJoinButtonSendsTheApplication()
@@ -229,7 +258,7 @@ namespace HotfixTests
             Press(detail, "btnDetail");
             Assert.Equal("o8", ((FriendSimpleData)HostCalls.Of("PortailtHallUIManager.ShowPlayerDetail").Single()[0]).friendQueryData.id);
 
-            Assert.True(detail.AssetReference.GetButton("btnJoin").gameObject.activeSelf);
+            Assert.True(Shown(detail, "btnJoin"));
             Press(detail, "btnJoin");
             Assert.Equal(8, Sent<PlayerRequestApplyJoinClub>().Single().id);
             Assert.Equal(new[] { "ErrHint_ApplySuccess" }, Hints());
@@ -241,7 +270,7 @@ namespace HotfixTests
         {
             Begin();
             var detail = Open("guild/ui_guild_detail", new Dictionary<string, object> { { "ClubInfo", Orion() } });
-            Assert.False(detail.AssetReference.GetButton("btnJoin").gameObject.activeSelf);
+            Assert.False(Shown(detail, "btnJoin"));
 
             GameServer.Handle<PlayerRequestApplyJoinClub>((req, head) => { head.Errno = 7; head.Error = "Too many applications"; return null; });
             Press(detail, "btnJoin");
@@ -381,7 +410,7 @@ namespace HotfixTests
             var main = OpenMain(Copy(club));
             var manage = FromActions(main, "btn_cysq");
             Assert.Equal(new[] { "Deneb", "Mira", "Spica", "Castor" }, Rows(manage, "scrollView").Select(Name));
-            Assert.True(manage.AssetReference.GetButton("btnOneK").gameObject.activeSelf);
+            Assert.True(Shown(manage, "btnOneK"));
 
             Row(manage, "Deneb").AssetReference.GetButton("btn_yes").onClick.Invoke();
             Frames.Run(3);
@@ -434,6 +463,223 @@ namespace HotfixTests
             Press(manage, "btnRefuse");
             Assert.Equal(new[] { "ErrHint_NotEnoughApply", "ErrHint_NotEnoughApply" }, Hints().Skip(3));
             Assert.Equal(3, Sent<PlayerRequestHandleJoinClub>().Count);
+        }
+
+        /// <summary>Presses the row's operate button, then a button of the popup it opens, and confirms its dialog.</summary>
+        private static void Operate(ILRuntimeWindow manage, string name, string button)
+        {
+            Row(manage, name).AssetReference.GetButton("btn_oper").onClick.Invoke();
+            Assert.True(GameScreens.Part(manage, "btn_grouproot").activeSelf);
+            Press(manage, button);
+            UIManager.Instance.confirmationDialog.Last.Confirm();
+            Frames.Run(3);
+        }
+
+        private static ClubPost PostOf(string uid)
+        {
+            return ClubManager.GetCacheClubInfo().MemberList.Single(m => m.Userid == uid).Post;
+        }
+
+        // Job 8
+        [Fact]
+        public void MembersAreDemotedAppointedExpelledAndThePresidencyHandedOver()
+        {
+            var club = Begin();
+            GameServer.Handle<PlayerRequestChangePost>((req, head) => new CallbackChangePost { id = club.Id });
+            GameServer.Handle<PlayerRequestFireMember>((req, head) => new CallbackFireMember { id = club.Id });
+            var main = OpenMain(Copy(club));
+            var manage = FromActions(main, "btn_cygl");
+            Assert.Equal(new[] { "Me", "Vega", "Rigel" }, Rows(manage, "scrollView").Select(Name));
+            Assert.False(Shown(Row(manage, "Me"), "btn_oper"));
+
+            Row(manage, "Vega").AssetReference.GetButton("btn_oper").onClick.Invoke();
+            Assert.Equal(new[] { true, false, true }, new[] { "btnSL", "btnFSL", "btnJcwr" }.Select(b => Shown(manage, b)));
+            Operate(manage, "Vega", "btnJcwr");
+            Assert.Equal("ConfirmHint_PostRemove Vega", UIManager.Instance.confirmationDialog.Last.Content);
+            Assert.Equal(ClubPost.CPNormal, PostOf("u2"));
+            Assert.False(Row(manage, "Vega").AssetReference.GetGameObj("Img2").activeSelf);
+
+            Operate(manage, "Rigel", "btnFSL");
+            Assert.Equal(ClubPost.CPViceMaster, PostOf("u3"));
+            Operate(manage, "Vega", "btnFSL");
+            Assert.Equal(new[] { "ErrHint_NotEnoughPost" }, Hints());
+            Assert.Equal(ClubPost.CPNormal, PostOf("u2"));
+
+            Operate(manage, "Rigel", "btnFire");
+            Assert.Equal(new[] { "Me", "Vega" }, Rows(manage, "scrollView").Select(Name));
+            Assert.Equal("2/20", GameScreens.Tmp(manage, "Number"));
+            Assert.Equal("2/20", GameScreens.Tmp(main, "guildNum"));
+
+            Operate(manage, "Vega", "btnSL");
+            Assert.Equal((ClubPost.CPMaster, ClubPost.CPNormal), (PostOf("u2"), PostOf("player-1")));
+            Assert.Same(main, Top());
+            Assert.Equal(new[] { "Vega", "Me" }, Rows(main, "memberScrview").Select(Name));
+            Assert.True(Rows(main, "memberScrview")[0].AssetReference.GetGameObj("Img1").activeSelf);
+            Assert.Equal(new[] { ("u2", 0), ("u3", 2), ("u2", 3) }, Sent<PlayerRequestChangePost>().Select(r => (r.playerId, r.post)));
+            Assert.Equal("u3", Sent<PlayerRequestFireMember>().Single().playerId);
+        }
+
+        [Fact]
+        public void AVicesActionsAndAMembersEditsStopAtWhatTheirPostAllows()
+        {
+            var club = Begin();
+            LocalizationManager.AddTerm("ErrHint_NoAuthChangeNotice", "ErrHint_NoAuthChangeNotice");
+            club.MemberList[0].Post = ClubPost.CPViceMaster;
+            club.MemberList[1].Post = ClubPost.CPMaster;
+            var main = OpenMain(Copy(club));
+            Press(main, "btn_oper");
+            Assert.Equal(new[] { true, true, false }, new[] { "btn_cysq", "btn_cygl", "btn_setting" }.Select(b => Shown(main, b)));
+            Press(main, "btn_cygl");
+            var manage = Top();
+            Row(manage, "Rigel").AssetReference.GetButton("btn_oper").onClick.Invoke();
+            Assert.Equal(new[] { false, false, false }, new[] { "btnSL", "btnFSL", "btnJcwr" }.Select(b => Shown(manage, b)));
+            Assert.False(Shown(Row(manage, "Vega"), "btn_oper"));
+            manage.window.OnBtnBack();
+
+            club.MemberList[0].Post = ClubPost.CPNormal;
+            main = OpenMain(Copy(club));
+            Press(main, "btn_setting");
+            Press(main, "btn_notice");
+            Assert.Same(main, Top());
+            Assert.Equal(new[] { "ErrHint_NoAuthChangeNotice" }, Hints());
+        }
+
+        // Job 9
+        [Fact]
+        public void LeavingAfterConfirmingEmptiesTheCacheAndGoesBackToTheGuildSearch()
+        {
+            var club = Begin();
+            club.MemberList[0].Post = ClubPost.CPNormal;
+            club.MemberList[1].Post = ClubPost.CPMaster;
+            ServeClubs(2);
+            GameServer.Handle<PlayerRequestLeaveClub>((req, head) =>
+            {
+                club.MemberList = club.MemberList.Skip(1).ToArray();
+                GameServer.Handle<GetClubReq>((r, h) => new GetClubRsp { Code = 13001, Error = "No club" });
+                return new CallbackLeaveClub { id = club.Id };
+            });
+            var main = OpenMain(Copy(club));
+            Press(main, "btn_quit");
+            Assert.Equal("ConfirmHint_QuitFleet", UIManager.Instance.confirmationDialog.Last.Content);
+            Assert.Empty(Sent<PlayerRequestLeaveClub>());
+            UIManager.Instance.confirmationDialog.Last.Confirm();
+            Frames.Run(3);
+
+            Assert.Single(Sent<PlayerRequestLeaveClub>());
+            Assert.Null(ClubManager.GetCacheClubInfo());
+            var recruit = Top();
+            Assert.Single(UIManager.Instance.windows);
+            Assert.IsType<UIGuildRecuit>(ILRuntimeComponent.getILComponent(recruit));
+            Assert.True(Shown(recruit, "btnBuild"));
+            Assert.Equal(2, Rows(recruit, "guildScrview").Count);
+            Assert.Empty(Hints());
+        }
+
+        [Fact]
+        public void APresidentWithMembersMustHandOverFirstButALonePresidentMayLeave()
+        {
+            var club = Begin();
+            var main = OpenMain(Copy(club));
+            Press(main, "btn_quit");
+            Assert.Equal(new[] { "ErrHint_PlzDemise" }, Hints());
+            Assert.Empty(UIManager.Instance.confirmationDialog.Shown);
+
+            club.MemberList = club.MemberList.Take(1).ToArray();
+            main = OpenMain(Copy(club));
+            Press(main, "btn_quit");
+            Assert.Equal("ConfirmHint_QuitFleet", UIManager.Instance.confirmationDialog.Last.Content);
+        }
+
+        private static bool Playing(ILRuntimeWindow explore, string clip)
+        {
+            return GameScreens.Part(explore, "Anima").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(clip);
+        }
+
+        /// <summary>The server's exploration: a start takes the row of today's count (its time), a finish gives item 2001 x3.</summary>
+        private static void ServeExplore(ClubInfo server)
+        {
+            GameServer.Handle<PlayerRequestStartExplore>((req, head) =>
+            {
+                server.nextExploreTime = GameScreens.Now(HotfixProject.Table.ClubExploreManager.Instance.GetItem(server.todayExploreCount).ExploreTime);
+                server.todayExploreCount++;
+                server.exploreState = 1;
+                return new CallbackStartExplore { todayExploreCount = server.todayExploreCount, nextExploreTime = server.nextExploreTime, exploreState = 1 };
+            });
+            GameServer.Handle<PlayerRequestFinishExplore>((req, head) =>
+            {
+                server.exploreState = 0;
+                return new CallbackFinishExplore { nextExploreTime = 0, exploreState = 0, getItems = new GetItemInfo { items = { { 2001, 3 } } } };
+            });
+        }
+
+        // Job 10
+        [Fact]
+        public void AnExplorationStartsFreeCountsDownFinishesWithItsRewardsAndTheNextOneIsPaid()
+        {
+            var club = Begin();
+            var save = GameManager.Instance.savedData;
+            save.cassette.Value = 100;
+            ServeExplore(new ClubInfo());
+            var main = OpenMain(Copy(club));
+            Press(main, "btn_refresh");
+            var explore = Top();
+            Assert.Equal(new[] { "1", "40/100", "12/50", "5/5" }, new[] { "Level", "Exp", "toDayExp", "Count" }.Select(n => GameScreens.Tmp(explore, n)));
+            Assert.True(Shown(explore, "btnFree"));
+            Assert.False(Shown(explore, "btnExplore"));
+            Assert.True(GameScreens.Part(explore, "freeExp").activeSelf);
+            Assert.True(Playing(explore, "Ani_Guild_Explore_Pre"));
+
+            Press(explore, "btnFree");
+            Assert.Equal("4/5", GameScreens.Tmp(explore, "Count"));
+            Assert.True(Shown(explore, "btnExploring"));
+            Assert.False(Shown(explore, "btnFree"));
+            Assert.Equal("00:29:59", GameScreens.Tmp(explore, "TimeCount"));
+            Assert.True(Playing(explore, "Ani_Guild_Explore_Process"));
+            Frames.Run(2, 600f);
+            Assert.Equal("00:09:59", GameScreens.Tmp(explore, "TimeCount"));
+            Frames.Run(600f);
+            Assert.True(Shown(explore, "btnFinish"));
+            Assert.False(Shown(explore, "btnExploring"));
+            Assert.True(Playing(explore, "Ani_Guild_Explore_Complete"));
+
+            Press(explore, "btnFinish");
+            Assert.Equal(3, save.GetItemNum(2001));
+            Assert.True((bool)HostCalls.Of("PlayerSaveData.SaveGetItems").Last()[1]);
+            Assert.True(Shown(explore, "btnExplore"));
+            Assert.False(Shown(explore, "btnFinish"));
+            Assert.True(GameScreens.Part(explore, "DiaRoot").activeSelf);
+            Assert.Equal("50", GameScreens.Tmp(explore, "DimondCount"));
+            Assert.Equal("4/5", GameScreens.Tmp(explore, "Count"));
+
+            Press(explore, "btnExplore");
+            Assert.Equal("3/5", GameScreens.Tmp(explore, "Count"));
+            Assert.Equal("00:59:59", GameScreens.Tmp(explore, "TimeCount"));
+            Assert.Equal(2, save.clubInfo.todayExploreCount);
+            Assert.Equal(2, Sent<PlayerRequestStartExplore>().Count);
+        }
+
+        [Fact]
+        public void TheExploreScreenShowsASavedExplorationAndStopsAtTheLevelsDailyMaximum()
+        {
+            Begin();
+            LocalizationManager.AddTerm("ClubExplore_NextCountAdd", "Lv{0} +{1}");
+            var save = GameManager.Instance.savedData;
+            save.clubInfo = new ClubInfo { todayExploreCount = 1, exploreState = 1, nextExploreTime = GameScreens.Now(600) };
+            var explore = Open("guild/ui_guild_explore");
+            Assert.True(Shown(explore, "btnExploring"));
+            Assert.Equal("00:09:59", GameScreens.Tmp(explore, "TimeCount"));
+            explore.window.OnBtnBack();
+
+            save.clubInfo = new ClubInfo { todayExploreCount = 5 };
+            explore = Open("guild/ui_guild_explore");
+            Assert.Equal(("0/5", "Lv2 +1"), (GameScreens.Tmp(explore, "Count"), GameScreens.Tmp(explore, "LevelDesc")));
+            Assert.Equal(new[] { false, false, false, true }, new[] { "btnFree", "btnExplore", "btnExploring", "btnDisable" }.Select(b => Shown(explore, b)));
+
+            save.clubInfo = new ClubInfo { todayExploreCount = 1, exploreState = 1, nextExploreTime = GameScreens.Now(-1) };
+            explore = Open("guild/ui_guild_explore");
+            Press(explore, "btnFinish");
+            Assert.Equal(new[] { "no handler for PlayerRequestFinishExplore" }, Hints());
+            Assert.True(Shown(explore, "btnFinish"));
         }
     }
 }

@@ -46,13 +46,13 @@ namespace HotfixTests
             Assert.Null(ResonanceParmManager.Instance.GetItem(9));
 
             Assert.Single(ClubConfigManager.Instance.GetAllItem());
-            Assert.Equal(2, ClubExploreManager.Instance.GetAllItem().Count);
+            Assert.Equal(3, ClubExploreManager.Instance.GetAllItem().Count);
             Assert.Equal(2, ClubLevelInfoManager.Instance.GetAllItem().Count);
             Assert.Equal(6, ClubPostPermissionManager.Instance.GetAllItem().Count);
             Assert.Single(FunctionUnlockManager.Instance.GetAllItem());
             Assert.Single(LocalizeTableManager.Instance.GetAllItem());
             Assert.Equal(2, PersonalInfoCollectSettingManager.Instance.GetAllItem().Count);
-            Assert.Equal(2, PriceManager.Instance.GetAllItem().Count);
+            Assert.Equal(3, PriceManager.Instance.GetAllItem().Count);
             Assert.Equal(2, ResonanceActivationLevelManager.Instance.GetAllItem().Count);
             Assert.Equal(2, ResonanceCrystalExpConfigManager.Instance.GetAllItem().Count);
             Assert.Single(ResonanceLockTimeManager.Instance.GetAllItem());

@@ -38,11 +38,12 @@ namespace HotfixTests
             Put("ClubConfig",
                 0, Row(0, Row(2, 500), 12, 60, 120, 30));
             Put("ClubExplore",
+                0, Row(0, new[] { "Explore_Desc_0" }, 100, 1800, new[] { 1 }),
                 1, Row(1, new[] { "Explore_Desc_1" }, 101, 3600, new[] { 2, 5 }),
                 2, Row(2, new[] { "Explore_Desc_2" }, 102, 7200, new[] { 3 }));
             Put("ClubLevelInfo",
                 1, Row(1, 100, 20, 1, 5, 50),
-                2, Row(2, 300, 30, 2, 5, 80));
+                2, Row(2, 300, 30, 2, 6, 80));
             Put("ClubPostPermission",
                 0, Row(0, "Perm_Demise", true, false),
                 1, Row(1, "Perm_PostChange", true, false),
@@ -59,6 +60,7 @@ namespace HotfixTests
                 1, Row(1, 1, "Device", "Model and OS"),
                 2, Row(2, 2, "Device", "Model and OS (iOS)"));
             Put("Price",
+                100, Row(100, null, null, "Price_100", 0, 0, 0),
                 101, Row(101, null, null, "Price_101", 3, 1001, 50),
                 102, Row(102, null, null, "Price_102", 3, 1002, 80));
             Put("ResonanceActivationLevel",
