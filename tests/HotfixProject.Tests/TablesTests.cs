@@ -35,7 +35,7 @@ namespace HotfixTests
             Assert.Null(ClubConfigManager.Instance.GetItem(9));
             Assert.Null(ClubExploreManager.Instance.GetItem(9));
             Assert.Null(ClubLevelInfoManager.Instance.GetItem(9));
-            Assert.Null(ClubPostPermissionManager.Instance.GetItem(ClubPermission.ClubMemberFire));
+            Assert.Null(ClubPostPermissionManager.Instance.GetItem((ClubPermission)9));
             Assert.Null(FunctionUnlockManager.Instance.GetItem(UnlockFunction.UF_Tower));
             Assert.Null(LocalizeTableManager.Instance.GetItem(9));
             Assert.Null(PersonalInfoCollectSettingManager.Instance.GetItem(9));
@@ -46,13 +46,13 @@ namespace HotfixTests
             Assert.Null(ResonanceParmManager.Instance.GetItem(9));
 
             Assert.Single(ClubConfigManager.Instance.GetAllItem());
-            Assert.Equal(2, ClubExploreManager.Instance.GetAllItem().Count);
+            Assert.Equal(3, ClubExploreManager.Instance.GetAllItem().Count);
             Assert.Equal(2, ClubLevelInfoManager.Instance.GetAllItem().Count);
-            Assert.Equal(2, ClubPostPermissionManager.Instance.GetAllItem().Count);
+            Assert.Equal(6, ClubPostPermissionManager.Instance.GetAllItem().Count);
             Assert.Single(FunctionUnlockManager.Instance.GetAllItem());
             Assert.Single(LocalizeTableManager.Instance.GetAllItem());
             Assert.Equal(2, PersonalInfoCollectSettingManager.Instance.GetAllItem().Count);
-            Assert.Equal(2, PriceManager.Instance.GetAllItem().Count);
+            Assert.Equal(3, PriceManager.Instance.GetAllItem().Count);
             Assert.Equal(2, ResonanceActivationLevelManager.Instance.GetAllItem().Count);
             Assert.Equal(3, ResonanceCrystalExpConfigManager.Instance.GetAllItem().Count);
             Assert.Single(ResonanceLockTimeManager.Instance.GetAllItem());
