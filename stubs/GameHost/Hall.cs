@@ -233,9 +233,10 @@ namespace QuaviNor.UI
 
     public static partial class PortraitUIMobileShopSlot
     {
-        /// <summary>The host shows what a paid shop item gave.</summary>
+        /// <summary>The host saves the items a paid shop item leaves the player with and shows what it gave.</summary>
         public static void OnBuySucceed(Callback reply)
         {
+            GameLogic.GameManager.Instance.savedData.SaveAllItemValue(reply.leftItems);
             HostCalls.Record("PortraitUIMobileShopSlot.OnBuySucceed", reply);
         }
     }

@@ -43,10 +43,14 @@ namespace ILRuntimeMain
             return Get<PortraitUIMobileUnitDisplay>(key);
         }
 
-        /// <summary>A list of objects the prefab names; a placeholder names none.</summary>
+        /// <summary>The objects the prefab lists under that name (SetGameObjList), or null when it lists none.</summary>
         public List<GameObject> GetGameObjList(string key)
         {
-            return null;
+            var found = new List<GameObject>();
+            for (int i = 0; i < objListKeys.Count; i++)
+                if (objListKeys[i] == key)
+                    found.Add(objListItems[i]);
+            return found.Count == 0 ? null : found;
         }
 
         /// <summary>A sound event of the prefab; on a placeholder each name is an event of that name.</summary>
