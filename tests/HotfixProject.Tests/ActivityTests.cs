@@ -11,7 +11,6 @@ using purchase;
 using QuaviNor;
 using QuaviNor.Table;
 using QuaviNor.UI;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
