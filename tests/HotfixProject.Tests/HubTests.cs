@@ -4,8 +4,10 @@ using GameLogic;
 using HotfixProject;
 using HotfixProject.Component;
 using HotfixProject.UI;
+using I2.Loc;
 using ILRuntimeMain;
 using pbs;
+using purchase;
 using QuaviNor;
 using QuaviNor.General;
 using QuaviNor.Table;
@@ -138,10 +140,191 @@ namespace HotfixTests
 
             land();
             PortraitUIMobileFlyingItemManager.FlyExpV2(1, Vector3.zero, start);
-            Assert.All(Flying(), i => Assert.Equal(4, i.Target.x));
+            Assert.Equal(new[] { 4f }, Flying().Select(i => i.Target.x).Distinct());
             land();
             PortraitUIMobileFlyingItemManager.FlyActiveV2(1, new Vector3(11, 0, 0), start);
-            Assert.All(Flying(), i => Assert.Equal(11, i.Target.x));
+            Assert.Equal(new[] { 11f }, Flying().Select(i => i.Target.x).Distinct());
+        }
+
+        /// <summary>The window on top of the host's stack (its name as opened, less the folder).</summary>
+        private static ILRuntimeWindow Top()
+        {
+            return UIManager.Instance.windows.Last() as ILRuntimeWindow;
+        }
+
+        private static void Press(ILRuntimeComponent owner, string button)
+        {
+            owner.AssetReference.GetButton(button).onClick.Invoke();
+            Frames.Run();
+        }
+
+        [Fact]
+        public void TheSpaceStationsButtonsOpenTheClubTheCrystalAndTheHostsScreens()
+        {
+            GameScreens.Start();
+            var club = GameScreens.Club();
+            GameScreens.ServeClub(club);
+            var hub = ILRuntimeUtil.OpenPanel("UISpaceStationPanel");
+            Frames.Run();
+            Press(hub, "club");
+            Assert.Equal("ui_guild_main", Top().name);
+            Assert.Same(club, Top().InitedData["ClubData"]);
+            UIManager.Instance.Back();
+
+            GameServer.Handle<GetClubReq>((req, head) => new GetClubRsp { Code = 1, Error = "no club" });
+            Press(hub, "club");
+            Assert.Equal("ui_guild_recruit", Top().name);
+            UIManager.Instance.Back();
+
+            Press(hub, "crystal");
+            Assert.Equal("ResonanceCrystal_Panel", Top().name);
+            UIManager.Instance.Back();
+
+            foreach (var button in new[] { "makus", "currency", "gacha", "chipLab", "weaponLab" })
+                Press(hub, button);
+            Assert.Equal(new[] { "ShowCommonUpgradePanel", "ShowCommonShopPanel", "ShowGachaPanel", "ShowChipHandBook", "ShowWeaponUpgrade" },
+                HostCalls.Calls.Select(c => c.Name).Where(n => n.StartsWith("PortailtHallUIManager.Show")).Select(n => n.Substring(22)));
+            LocalizationManager.AddTerm("UI_Window_Comming_Soon", "Coming soon");
+            Press(hub, "commingBtn");
+            Assert.Equal("Coming soon", HostCalls.Of("UIManager.commonHint.ShowErrorHint").Single()[0]);
+
+            var galaxy = ILRuntimeUtil.OpenPanel("UIGalaxyPanel");
+            Frames.Run();
+            Press(galaxy, "starTower");
+            Press(galaxy, "bounty");
+            Press(galaxy, "multiPlayer");
+            Assert.Single(HostCalls.Of("PortailtHallUIManager.ShowTowerPanel"));
+            Assert.Single(HostCalls.Of("PortailtHallUIManager.ShowBountyPanel"));
+            Assert.Equal(2, HostCalls.Of("UIManager.commonHint.ShowErrorHint").Count);
+            Assert.Contains(new object[] { "root.stargate", false, false }, HostCalls.Of("RedDotManager.MarkNodeClicked"));
+        }
+
+        /// <summary>Other screens open the club and the crystal through the hub's messages, only while the hub lives.</summary>
+        [Fact]
+        public void TheHubsMessagesOpenTheClubAndTheCrystalUntilTheHubCloses()
+        {
+            GameScreens.Start();
+            GameServer.Handle<GetClubReq>((req, head) => new GetClubRsp { Code = 1 });
+            ILRuntimeUtil.OpenPanel("UISpaceStationPanel");
+            Frames.Run();
+            ILRuntimeMessager.Broadcast(DoubleUIMsg.showClubPage.ToString());
+            Frames.Run();
+            Assert.Equal("ui_guild_recruit", Top().name);
+            ILRuntimeMessager.Broadcast(DoubleUIMsg.showCrystal.ToString());
+            Assert.Equal("ResonanceCrystal_Panel", Top().name);
+            UIManager.Instance.Back();
+            UIManager.Instance.Back();
+            Assert.Equal("UISpaceStationPanel", Top().name);
+            UIManager.Instance.Back();
+            ILRuntimeMessager.Broadcast(DoubleUIMsg.showCrystal.ToString());
+            ILRuntimeMessager.Broadcast(DoubleUIMsg.showClubPage.ToString());
+            Frames.Run();
+            Assert.Empty(UIManager.Instance.windows);
+        }
+
+        /// <summary>Runs the host's part and fails on any exception the DLL's callbacks logged meanwhile.</summary>
+        private static void NoExceptions(System.Action run)
+        {
+            var exceptions = new List<string>();
+            Application.LogCallback listen = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text + stack); };
+            Application.logMessageReceived += listen;
+            try
+            {
+                run();
+            }
+            finally
+            {
+                Application.logMessageReceived -= listen;
+            }
+            Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+        }
+
+        /// <summary>The server's mail box: a page of the player's mails in the state asked for.</summary>
+        private static void ServeMails(params Mail[] mails)
+        {
+            GameServer.Handle<GetMailPageReq>((req, head) => new GetMailPageRsp
+            {
+                Data = new GetMailPageData { Mails = mails.Where(m => m.State == req.State).Skip((req.Page - 1) * req.PageSize).Take(req.PageSize).ToArray() },
+            });
+        }
+
+        [Fact]
+        public void TheBarsButtonsReachTheirScreensAndTheBarsShowStaminaMailAndHints()
+        {
+            GameScreens.Start();
+            NoExceptions(() =>
+            {
+                StaminaManager.Instance.Stamina = 25;
+                StaminaManager.Instance.MaxStamina = 60;
+                ServeMails(new Mail { State = MailState.Read }, new Mail { State = MailState.Unread });
+                var top = GameScreens.Component("HotfixProject.UI.UITopBar");
+                var side = GameScreens.Component("HotfixProject.UI.UISideBar");
+                var mailHint = GameScreens.Part(side, "mailHintNode");
+                mailHint.SetActive(false);
+                Frames.Run();
+                Assert.Equal("25/60", GameScreens.Tmp(top, "staminaLabel"));
+                Assert.True(mailHint.activeSelf);
+                LocalizationManager.AddTerm("Notice_Get_New_Friend_Apply", "New friend request");
+                LocalizationManager.AddTerm("Notice_Get_Battle_Together_Apply", "Invited to play");
+                XGOFriendsManager.Instance.Raise(new OnFriendEvent { FriendEvent = FriendEventType.Request });
+                MatchmakingInviteManager.Instance.Receive();
+                Assert.Equal(new[] { "New friend request", "Invited to play" }, HostCalls.Of("UIManager.commonHint.ShowHint").Select(a => a[0]));
+
+                foreach (var button in new[] { "staminaButton", "casButton", "diamondButton", "settingButton" })
+                    Press(top, button);
+                QuaviNor.GameManager.Instance.inGame = true;
+                Press(top, "settingButton");
+                Assert.Equal(new object[] { true }, HostCalls.Of("PortailtHallUIManager.ShowStaminna").Single());
+                Assert.Equal(new object[] { ShopJumpType.CASSETTE, ShopJumpType.DIAMOND }, HostCalls.Of("PortailtHallUIManager.LevelMapShowShopPanel").Select(a => a[0]));
+                Assert.Single(HostCalls.Of("PortailtHallUIManager.ShowSetting"));
+                Assert.Single(HostCalls.Of("InGameUIManager.ShowSetting"));
+
+                HostCalls.Calls.Clear();
+                foreach (var button in new[] { "firstChargeBtn", "7DayBtn", "bindAccountBtn", "shopBtn", "realNameBtn", "luckyTurntableBtn", "advBtn", "missionBtn", "mailBtn", "bagBtn" })
+                    Press(side, button);
+                Assert.Equal(new[] { "FirstRecharge", "SevenDay", "BindAccountPanel", "ShopPanel", "VerifiedPanel", "Turntable", "AdventureLevelPanel", "Mission", "Mail", "Bag" },
+                    HostCalls.Calls.Select(c => c.Name).Where(n => n.StartsWith("PortailtHallUIManager.Show")).Select(n => n.Substring(26)));
+                Press(side, "newPlayer");
+                Assert.Equal("MP_NewPlayer_Gift", Top().name);
+                GameScreens.Prefab("MP_Activity_RedHeart_Panel").GetComponent<ILRuntimeAssetReference>().SetParam("activity_type", "TYPE_EXCHANGE");
+                ActivityManager.Instance.Add(new Activity { ID = 31, AwardID = 5, Type = ActivityType.TYPE_EXCHANGE });
+                GameManager.Instance.savedData.activityInfo[31] = new ActivityData { endTime = GameScreens.Now(60), closeTime = GameScreens.Now(120) };
+                LocalizationManager.AddTerm("UI_Window_Activity_Exchange_End_CountDown", "{0}");
+                LocalizationManager.AddTerm("UI_Window_Activity_Exchange_Close_CountDown", "{0}");
+                Press(side, "redHeartBtn");
+                Assert.Equal("MP_Activity_RedHeart_Panel", Top().name);
+            });
+        }
+
+        /// <summary>The hall hides and shows both bars; on showing, the top bar reads stamina and the ad grants left again.</summary>
+        [Fact]
+        public void ShowingTheBarsAgainRefreshesStaminaAndTheAdHint()
+        {
+            GameScreens.Start();
+            ServeMails();
+            var top = GameScreens.Component("HotfixProject.UI.UITopBar");
+            var side = GameScreens.Component("HotfixProject.UI.UISideBar");
+            var staminaHint = GameScreens.Part(top, "staminaHintNode");
+            System.Action<bool> show = on => ILRuntimeMessager.Broadcast("showTopAndSide", new Dictionary<string, object> { { "show", on } });
+            show(false);
+            Assert.Equal(0, GameScreens.Part(top, "canvasGroup").GetComponent<CanvasGroup>().alpha);
+            Assert.False(GameScreens.Part(side, "canvasGroup").GetComponent<CanvasGroup>().blocksRaycasts);
+
+            StaminaManager.Instance.Stamina = 30;
+            StaminaManager.Instance.MaxStamina = 60;
+            StaminaManager.Instance.StaminaConfig.ADGainMaxTime = 5;
+            StaminaManager.Instance.StaminaAwardByAd = 4;
+            show(true);
+            Assert.Equal(1, GameScreens.Part(side, "canvasGroup").GetComponent<CanvasGroup>().alpha);
+            Assert.Equal("30/60", GameScreens.Tmp(top, "staminaLabel"));
+            Assert.True(staminaHint.activeSelf);
+            StaminaManager.Instance.NextADLeftTime = 60;
+            show(true);
+            Assert.False(staminaHint.activeSelf);
+            StaminaManager.Instance.NextADLeftTime = 0;
+            StaminaManager.Instance.StaminaAwardByAd = 5;
+            show(true);
+            Assert.False(staminaHint.activeSelf);
         }
     }
 }
