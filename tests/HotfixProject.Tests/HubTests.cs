@@ -326,5 +326,227 @@ namespace HotfixTests
             show(true);
             Assert.False(staminaHint.activeSelf);
         }
+
+        /// <summary>
+        /// The hall asks the side bar to offer the new-player gift: it opens by itself once a server day, at most the
+        /// configured number of times, while the gift is unlocked and unbought and no tutorial runs.
+        /// </summary>
+        [Fact]
+        public void TheNewPlayerGiftOpensByItselfOnceADayUpToItsLimit()
+        {
+            GameScreens.Start();
+            ServeMails();
+            GameScreens.Component("HotfixProject.UI.UISideBar");
+            var save = GameManager.Instance.savedData;
+            var tutorial = ManagerBase<PortraitMainMenuTutorialManager>.instance.InTutorial;
+            System.Func<int> offer = () =>
+            {
+                ILRuntimeMessager.Broadcast(DoubleUIMsg.UpdateNewPlayerGiftGroup.ToString());
+                return UIManager.Instance.windows.Count(w => w.name == "MP_NewPlayer_Gift");
+            };
+            System.Action nextDay = () => ServerTimeManager.Instance.CurrentServerTime = ServerTimeManager.Instance.CurrentServerTime.AddDays(1);
+
+            Assert.Equal(0, offer()); // the gift is not unlocked yet
+            save.unlockFunctions.Add(2);
+            tutorial.Value = true;
+            Assert.Equal(0, offer());
+            tutorial.Value = false;
+            Assert.Equal(1, offer());
+            Assert.Equal(1, offer()); // once a day
+            nextDay();
+            Assert.Equal(2, offer());
+            nextDay();
+            Assert.Equal(3, offer());
+            nextDay();
+            Assert.Equal(3, offer()); // at most newPlayerMaxShowCount times
+
+            PlatformManager.Instance.userId = "player-2"; // another account on the device counts its own
+            save.shopInfos[GameConfig.NewGiftCategory] = new ShopInfo { buyCount = new Dictionary<int, int> { { 0, 1 } } };
+            Assert.Equal(3, offer());
+            save.shopInfos[GameConfig.NewGiftCategory].buyCount[0] = 0;
+            Assert.Equal(4, offer());
+        }
+
+        /// <summary>Runs the host's part on a phone platform (the collect-setting rows are per platform), then restores it.</summary>
+        private static void On(RuntimePlatform platform, System.Action run)
+        {
+            var was = Application.platform;
+            Application.platform = platform;
+            try
+            {
+                run();
+            }
+            finally
+            {
+                Application.platform = was;
+            }
+        }
+
+        private static ILRuntimeWindow Open(string name)
+        {
+            var window = ILRuntimeUtil.OpenPanel(name);
+            Frames.Run();
+            return window;
+        }
+
+        [Fact]
+        public void ThePrivacySettingsButtonsOpenEachPrivacyScreen()
+        {
+            GameScreens.Start();
+            On(RuntimePlatform.Android, () => NoExceptions(() =>
+            {
+                var privacy = Open("UIPrivacySettingPanel");
+                var opened = new List<string>();
+                foreach (var button in new[] { "policy_simple", "personal_info_collect_setting", "personal_info_query_manage", "ad_feedback_setting", "personal_info_download" })
+                {
+                    Press(privacy, button);
+                    opened.Add(Top().name);
+                    UIManager.Instance.Back();
+                }
+                Assert.Equal(new[] { "PrivacySDK_Window_2_Policy_Simple", "PrivacySDK_Window_2_Personal_Info_Collect_Setting", "PrivacySDK_Window_2_Personal_Info_Query_Manage",
+                    "PrivacySDK_Window_2_Ad_Feedback_Setting", "PrivacySDK_Window_2_Personal_Info_Download" }, opened);
+                Press(privacy, "policy_full");
+                Assert.Equal(new object[] { ChannelAction.VIEW_PRIVACY_POLICY, "" }, HostCalls.Of("PlatformManager.DoChannelAction").Last());
+                Press(privacy, "personal_info_collect_list");
+                Press(privacy, "thirdparty");
+                Assert.Equal(new[] { "https://policy.example/privacy/personal_info_collect_list.html", "https://policy.example/privacy/thirdparty_android.html" },
+                    HostCalls.Of("PortailtHallUIManager.ShowInternalWebURL").Select(a => a[0]));
+            }));
+        }
+
+        /// <summary>Buttons shown for the account and the device: download not for a visitor, collect settings only with rows for this platform.</summary>
+        [Fact]
+        public void ThePrivacySettingsShowDownloadAndCollectSettingsOnlyWhereTheyApply()
+        {
+            GameScreens.Start();
+            var privacy = Open("UIPrivacySettingPanel");
+            Assert.False(privacy.AssetReference.GetButton("personal_info_collect_setting").gameObject.activeSelf); // no rows for this desktop
+            Assert.True(privacy.AssetReference.GetButton("personal_info_download").gameObject.activeSelf);
+            Press(privacy, "thirdparty");
+            Assert.Equal("https://policy.example/privacy/thirdparty.html", HostCalls.Of("PortailtHallUIManager.ShowInternalWebURL").Single()[0]);
+            UIManager.Instance.Back();
+            PlatformManager.Instance.visitor = true;
+            privacy = Open("UIPrivacySettingPanel");
+            Assert.False(privacy.AssetReference.GetButton("personal_info_download").gameObject.activeSelf);
+
+            foreach (var platform in new[] { RuntimePlatform.Android, RuntimePlatform.IPhonePlayer })
+                On(platform, () =>
+                {
+                    var collect = Open("Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Collect_Setting");
+                    var cell = GameScreens.Part(collect, "scroll_view").GetComponent<UIMobileItemGridView>().Cells.Single();
+                    Assert.Equal(platform == RuntimePlatform.Android ? "Model and OS" : "Model and OS (iOS)", cell.AssetReference.GetText("detail").text);
+                    Press(cell, "setting");
+                });
+            Assert.Equal(2, HostCalls.Of("PlatformManager.OpenPrivacySetting").Count);
+        }
+
+        private static List<object[]> ChannelActions(ChannelAction action)
+        {
+            return HostCalls.Of("PlatformManager.DoChannelAction").Where(a => (ChannelAction)a[0] == action).ToList();
+        }
+
+        [Fact]
+        public void ThePersonalisedAdsToggleTellsThePlatformAndKeepsEachUsersChoice()
+        {
+            GameScreens.Start();
+            System.Func<CustomUIToggle> open = () =>
+            {
+                while (UIManager.Instance.windows.Count > 0)
+                    UIManager.Instance.Back();
+                return GameScreens.Part(Open("Privacy_SDK/PrivacySDK_Window_2_Ad_Feedback_Setting"), "toggle").GetComponent<CustomUIToggle>();
+            };
+            var toggle = open();
+            Assert.True(toggle.IsOn);
+            toggle.IsOn = false;
+            Assert.Equal("1", ChannelActions(ChannelAction.SetPersonalizedAds).Single()[1]);
+
+            toggle = open();
+            Assert.False(toggle.IsOn);
+            Assert.Single(ChannelActions(ChannelAction.SetPersonalizedAds)); // showing the choice sends nothing
+            PlatformManager.Instance.userId = "player-2";
+            Assert.True(open().IsOn);
+            PlatformManager.Instance.userId = "player-1";
+            toggle = open();
+            toggle.IsOn = true;
+            Assert.Equal("0", ChannelActions(ChannelAction.SetPersonalizedAds).Last()[1]);
+            Assert.True(open().IsOn);
+        }
+
+        /// <summary>The platform's user info (what GetUserInfo fetches): the real name and id behind the account.</summary>
+        private static void UserInfo()
+        {
+            PlatformManager.Instance.userName = "nova_pilot";
+            ((DHUnionPlatformManager)PlatformManager.Instance).ohayooUserInfomation = new OhayooUserInfo { identify_name = "Li Lei", identify_code = "110101" };
+            PlatformManager.Instance.Answers[ChannelAction.GetUserInfo] = "ok";
+        }
+
+        [Fact]
+        public void DownloadingPersonalDataMailsTheUserInfoOnceThePlatformAnswers()
+        {
+            GameScreens.Start();
+            LocalizationManager.AddTerm("Personal_Info_Download_Title", "My data");
+            LocalizationManager.AddTerm("Personal_Info_Download_Body", "{0}: {1} {2}");
+            var download = Open("Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Download");
+            Press(download, "download");
+            Press(download, "download"); // the first request is still waiting for the platform
+            Assert.Single(ChannelActions(ChannelAction.GetUserInfo));
+            Assert.Empty(HostCalls.Of("Application.OpenURL"));
+
+            UIManager.Instance.Back();
+            UserInfo();
+            Press(Open("Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Download"), "download");
+            Assert.Equal("mailto:?subject=My%20data&body=nova_pilot%3A%20Li%20Lei%20110101", HostCalls.Of("Application.OpenURL").Single()[0]);
+        }
+
+        [Fact]
+        public void TheRealNameScreenShowsTheNameAndIdTheVerifiedListLeadsTo()
+        {
+            GameScreens.Start();
+            UserInfo();
+            var list = Open("Privacy_SDK/PrivacySDK_Window_3_Personal_Info_List");
+            Assert.Equal("未认证", list.AssetReference.GetText("verify").text);
+            Press(list, "realname");
+            Assert.Equal("PrivacySDK_Window_3_Personal_Info_List", Top().name); // not verified: no details
+            UIManager.Instance.Back();
+
+            PlatformManager.Instance.realNameAuth = true;
+            list = Open("Privacy_SDK/PrivacySDK_Window_3_Personal_Info_List");
+            Assert.Equal("已认证", list.AssetReference.GetText("verify").text);
+            Press(list, "realname");
+            var realName = Top();
+            Frames.Run();
+            Assert.Equal("Li Lei", realName.AssetReference.GetText("name").text);
+            Assert.Equal("110101", realName.AssetReference.GetText("id").text);
+        }
+
+        [Fact]
+        public void RevokingTheDouyinAuthorisationAsksThenConfirmsAndReturnsToTheTitle()
+        {
+            GameScreens.Start();
+            PlatformManager.Instance.Answers[ChannelAction.GetBGDAGreement] = "1";
+            var query = Open("Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Query_Manage");
+            Assert.False(query.AssetReference.GetButton("authorization").gameObject.activeSelf); // not a Douyin login
+            UIManager.Instance.Back();
+            PlatformManager.Instance.douyinLogin = true;
+            query = Open("Privacy_SDK/PrivacySDK_Window_2_Personal_Info_Query_Manage");
+            Assert.True(query.AssetReference.GetButton("authorization").gameObject.activeSelf);
+            Press(query, "personal_info");
+            Assert.Equal("PrivacySDK_Window_3_Personal_Info_List", Top().name);
+            UIManager.Instance.Back();
+            Press(query, "authorization");
+            var authorization = Top();
+            Assert.Equal("PrivacySDK_Window_3_Douyin_Authorization", authorization.name);
+
+            Press(authorization, "remove");
+            UIManager.Instance.confirmationDialog.Last.Cancel();
+            Assert.Empty(ChannelActions(ChannelAction.ConfirmBGDAGreement));
+            Press(authorization, "remove");
+            PlatformManager.Instance.Answers[ChannelAction.ConfirmBGDAGreement] = "1";
+            UIManager.Instance.confirmationDialog.Last.Confirm();
+            Assert.Single(ChannelActions(ChannelAction.ConfirmBGDAGreement));
+            Assert.Empty(HostCalls.Of("GameManager.ReturnToTitleScreen"));
+            Frames.Run(2);
+            Assert.Single(HostCalls.Of("GameManager.ReturnToTitleScreen"));
+        }
     }
 }
