@@ -75,6 +75,29 @@ namespace HotfixTests
             HotfixManager.Init();
         }
 
+        /// <summary>The dots follow the data: the club's are read again every 3 s of frame time; the bag's mushrooms count under the bag.</summary>
+        [Fact]
+        public void RedDotsFollowTheDataEveryThreeSeconds()
+        {
+            GameScreens.Start();
+            var club = GameScreens.Club();
+            GameScreens.ServeClub(club);
+            ClubManager.UpdateMyClubData();
+            Frames.Run();
+            PortrailUIMobileBag.mushroomRedDots = 2;
+            HotfixManager.AddRedDotNode();
+            Assert.Equal(2, RedDotManager.GetCount("root.bag"));
+            Assert.Equal(1, RedDotManager.GetCount(HotfixManager.Path_Club_Manage));
+
+            club.ApplyList = new ClubApply[0];
+            ClubManager.SetCacheClubInfo(club);
+            Frames.Run(2, 1f);
+            Assert.Equal(1, RedDotManager.GetCount(HotfixManager.Path_Club_Manage));
+            Frames.Run(2, 1f);
+            Assert.Equal(0, RedDotManager.GetCount(HotfixManager.Path_Club_Manage));
+            Assert.Equal(0, RedDotManager.GetCount(HotfixManager.Path_Club_Apply));
+        }
+
         [Fact]
         public void ADiamondRewardFliesToTheTopBarWithTheConfiguredIconCount()
         {
@@ -199,6 +222,37 @@ namespace HotfixTests
             Assert.Contains(new object[] { "root.stargate", false, false }, HostCalls.Of("RedDotManager.MarkNodeClicked"));
         }
 
+        /// <summary>A hub on top again lets a waiting tutorial start once no sub page, blocker or new unlock is left.</summary>
+        [Fact]
+        public void AHubOnTopAgainReleasesTheTutorialWaitOnlyWhenTheHallIsClear()
+        {
+            foreach (var name in new[] { "UISpaceStationPanel", "UIGalaxyPanel" })
+            {
+                GameScreens.Start();
+                GameServer.Handle<GetClubReq>((req, head) => new GetClubRsp { Code = 1 });
+                var hall = ManagerBase<PortailtHallUIManager>.instance;
+                var unlocks = GameManager.Instance.savedData.newUnlocks;
+                Open(name);
+                PortrailUIMobileLevelMapPage.TutorialShowNeedWait = true;
+                System.Func<bool> backToHub = () =>
+                {
+                    Open("UIPersonalInfoPanel");
+                    UIManager.Instance.Back();
+                    return PortrailUIMobileLevelMapPage.TutorialShowNeedWait;
+                };
+                hall.SubPageCount = 1;
+                Assert.True(backToHub());
+                hall.SubPageCount = 0;
+                unlocks.Add(5);
+                Assert.True(backToHub());
+                unlocks.Clear();
+                PortrailUIMobileLevelMapPage.BlockTutorialShow = true;
+                Assert.True(backToHub());
+                PortrailUIMobileLevelMapPage.BlockTutorialShow = false;
+                Assert.False(backToHub());
+            }
+        }
+
         /// <summary>Other screens open the club and the crystal through the hub's messages, only while the hub lives.</summary>
         [Fact]
         public void TheHubsMessagesOpenTheClubAndTheCrystalUntilTheHubCloses()
@@ -298,7 +352,7 @@ namespace HotfixTests
 
         /// <summary>The hall hides and shows both bars; on showing, the top bar reads stamina and the ad grants left again.</summary>
         [Fact]
-        public void ShowingTheBarsAgainRefreshesStaminaAndTheAdHint()
+        public void ShowingTheBarsAgainRefreshesStaminaTheAdHintAndTheRealNameBar()
         {
             GameScreens.Start();
             ServeMails();
@@ -325,6 +379,20 @@ namespace HotfixTests
             StaminaManager.Instance.StaminaAwardByAd = 5;
             show(true);
             Assert.False(staminaHint.activeSelf);
+
+            // The real-name bar follows the saved verification on the official build and on Huawei only.
+            var verified = GameScreens.Part(top, "realNameBar").GetComponent<PortraitUIMobileVerifiedBar>();
+            GameManager.Instance.savedData.localRealNameAuthData.Value = 1234;
+            show(true);
+            Assert.Equal(1234, verified.AuthTime);
+            PlatformManager.Instance.official = false;
+            PlatformManager.Instance.channelName = "oppo";
+            GameManager.Instance.savedData.localRealNameAuthData.Value = 5678;
+            show(true);
+            Assert.Equal(1234, verified.AuthTime);
+            PlatformManager.Instance.channelName = "huawei";
+            show(true);
+            Assert.Equal(5678, verified.AuthTime);
         }
 
         /// <summary>
@@ -547,6 +615,104 @@ namespace HotfixTests
             Assert.Empty(HostCalls.Of("GameManager.ReturnToTitleScreen"));
             Frames.Run(2);
             Assert.Single(HostCalls.Of("GameManager.ReturnToTitleScreen"));
+        }
+
+        [Fact]
+        public void DeletingTheAccountNeedsTheConfirmToggleThenLogsOutAndReturnsToTheTitle()
+        {
+            GameScreens.Start();
+            var delete = Open("UIDeleteAccountPanel");
+            var next = delete.AssetReference.GetButton("next");
+            var toggle = GameScreens.Part(delete, "confirm_toggle").GetComponent<Toggle>();
+            Assert.True(next.GetComponent<PortraitUIMobileGrayButton>().IsGray);
+            Press(delete, "next");
+            Assert.Empty(UIManager.Instance.confirmationDialog.Shown);
+
+            toggle.isOn = true;
+            Assert.False(next.GetComponent<PortraitUIMobileGrayButton>().IsGray);
+            Press(delete, "next");
+            PlatformManager.Instance.Answers[ChannelAction.ConfirmLogoutAccount] = "ok";
+            UIManager.Instance.confirmationDialog.Last.Confirm();
+            Assert.Single(ChannelActions(ChannelAction.ConfirmLogoutAccount));
+            Frames.Run(2);
+            Assert.Single(HostCalls.Of("GameManager.ReturnToTitleScreen"));
+
+            Press(delete, "detail");
+            Assert.Equal("PrivacySDK_Window_Logout_Text_Detail", Top().name);
+        }
+
+        /// <summary>The language window's prefab: its template language toggle belongs to the window's toggle group.</summary>
+        private static void LanguagePrefab()
+        {
+            var prefab = GameScreens.Prefab("UISettingLanguagePanel").transform;
+            prefab.Find("template").GetComponent<Toggle>().group = prefab.Find("toggle_group").GetComponent<ToggleGroup>();
+        }
+
+        [Fact]
+        public void ChangingTheLanguageSavesTheChoiceAndReturnsToTheTitle()
+        {
+            GameScreens.Start();
+            LanguagePrefab();
+            LocalizationManager.AddTerm("Language-English", "English");
+            LocalizationManager.AddTerm("Language-Chinese", "Chinese");
+            LocalizationManager.AddTerm("UI_Setting_Change_Language_Hint", "Switch to {0}?");
+            LocalizationManager.AddTerm("Language-Chinese", "中文", "Chinese");
+            GameServer.Handle<PlayerRequestSaveConfigData>((req, head) => new Callback());
+            var language = Open("UISettingLanguagePanel");
+            var toggles = GameScreens.Part(language, "content_root").GetComponentsInChildren<Toggle>();
+            Assert.Equal(new[] { "English", "Chinese" }, toggles.Select(t => t.GetComponentInChildren<Text>().text));
+            Assert.Equal(new[] { true, false }, toggles.Select(t => t.isOn));
+
+            toggles[1].isOn = true;
+            Assert.False(toggles[0].isOn);
+            Press(language, "confirm");
+            Assert.Equal("Switch to Chinese?", UIManager.Instance.confirmationDialog.Last.Content);
+            UIManager.Instance.confirmationDialog.Last.Confirm();
+            Frames.Run();
+            var saved = (PlayerRequestSaveConfigData)ServiceNetworkManager.Instance.Service.Sent.Single().request;
+            Assert.Equal("Chinese", saved.configData.currentLanguage);
+            Assert.Single(HostCalls.Of("GameManager.ReturnToTitleScreen"));
+        }
+
+        /// <summary>The window opens on the current language; a refused save leaves the player where they are.</summary>
+        [Fact]
+        public void TheLanguageWindowStartsOnTheCurrentLanguageAndARefusedSaveStays()
+        {
+            GameScreens.Start();
+            LanguagePrefab();
+            LocalizationManager.AddTerm("Language-English", "English");
+            LocalizationManager.AddTerm("Language-Chinese", "中文", "Chinese");
+            LocalizationManager.AddTerm("Language-Japanese", "日本語", "Japanese");
+            LocalizationManager.AddTerm("UI_Setting_Change_Language_Hint", "{0}?", "Japanese");
+            LocalizationManager.CurrentLanguage = "Japanese";
+            GameServer.Handle<PlayerRequestSaveConfigData>((req, head) => { head.Errno = 5; return null; });
+            var language = Open("UISettingLanguagePanel");
+            var toggles = GameScreens.Part(language, "content_root").GetComponentsInChildren<Toggle>();
+            Assert.Equal(new[] { false, false, true }, toggles.Select(t => t.isOn));
+            Assert.Equal("日本語", toggles[2].GetComponentInChildren<Text>().text);
+
+            Press(language, "confirm");
+            UIManager.Instance.confirmationDialog.Last.Cancel();
+            Assert.Empty(ServiceNetworkManager.Instance.Service.Sent);
+            Press(language, "confirm");
+            UIManager.Instance.confirmationDialog.Last.Confirm();
+            Frames.Run();
+            Assert.Single(ServiceNetworkManager.Instance.Service.Sent);
+            Assert.Empty(HostCalls.Of("GameManager.ReturnToTitleScreen"));
+        }
+
+        [Fact]
+        public void PersonalInfoShowsNicknameUserIdChannelAndVersion()
+        {
+            GameScreens.Start();
+            MatchmakingManager.Instance.playerName = "Nova Pilot";
+            MatchmakingManager.Instance.selfId = "10086";
+            PlatformManager.Instance.channelName = "huawei";
+            Application.version = "2.3.1";
+            var personal = Open("UIPersonalInfoPanel");
+            Assert.Equal(new[] { "Nova Pilot", "10086", "华为", "2.3.1" }, new[] { "nick_name", "user_id", "channel", "version" }.Select(n => GameScreens.Tmp(personal, n)));
+            PlatformManager.Instance.channelName = "taptap";
+            Assert.Equal("taptap", UIPersonalInfoPanel.GetChannelName());
         }
     }
 }
