@@ -35,11 +35,9 @@ namespace HotfixTests
             Place(side, "bagTarget", 5);
         }
 
-        private static Transform Place(ILRuntimeComponent owner, string name, float x)
+        private static void Place(ILRuntimeComponent owner, string name, float x)
         {
-            var target = GameScreens.Part(owner, name).transform;
-            target.position = new Vector3(x, 0, 100);
-            return target;
+            GameScreens.Part(owner, name).transform.position = new Vector3(x, 0, 100);
         }
 
         /// <summary>The icons flying in the hall's effect layer.</summary>
@@ -108,7 +106,7 @@ namespace HotfixTests
             var start = new Vector3(9, 9, 0);
             PortraitUIMobileFlyingItemManager.FlyItem(diamond, 50, start, null);
             var icons = Flying();
-            Assert.Equal(3, icons.Count); // 2 + 50 / 10 = 7 icons, played in pairs: 3
+            Assert.Equal(3, icons.Count); // the config gives 2 + 50 / 10 = 7; the V2 spawn plays 7 / 2 of them
             Assert.All(icons, i => Assert.Equal(new Vector3(2, 0, 100), i.Target));
             Assert.All(icons, i => Assert.Equal(new Vector3(9, 9, 100), i.Start));
             Frames.Run(40);
@@ -708,9 +706,8 @@ namespace HotfixTests
             MatchmakingManager.Instance.playerName = "Nova Pilot";
             MatchmakingManager.Instance.selfId = "10086";
             PlatformManager.Instance.channelName = "huawei";
-            Application.version = "2.3.1";
             var personal = Open("UIPersonalInfoPanel");
-            Assert.Equal(new[] { "Nova Pilot", "10086", "华为", "2.3.1" }, new[] { "nick_name", "user_id", "channel", "version" }.Select(n => GameScreens.Tmp(personal, n)));
+            Assert.Equal(new[] { "Nova Pilot", "10086", "华为", Application.version }, new[] { "nick_name", "user_id", "channel", "version" }.Select(n => GameScreens.Tmp(personal, n)));
             PlatformManager.Instance.channelName = "taptap";
             Assert.Equal("taptap", UIPersonalInfoPanel.GetChannelName());
         }
