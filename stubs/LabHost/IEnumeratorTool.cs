@@ -25,6 +25,13 @@ public partial class IEnumeratorTool
             runner.StopCoroutine(routine);
     }
 
+    /// <summary>Stops every coroutine run through this tool.</summary>
+    public static void StopAllCroutine()
+    {
+        if (runner != null)
+            runner.StopAllCoroutines();
+    }
+
     private class Runner : MonoBehaviour
     {
     }

@@ -2,13 +2,15 @@
 // (DESIGN.md item 9). A lab's state comes from the packages on this device (LocalLabs, in memory): none, downloaded, or an
 // older version (to update); a lab with no package published is in warning. A download fetches the package head from the
 // platform, then receives its bytes over frames at DownloadSpeed, raising the lab's length and progress events, and its end
-// event once the package is on the device.
+// event once the package is on the device (a file of its length in the device's lab folder, APIO.Files). The older hall's search
+// keeps the labs whose name holds the text (SearchedLabs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
 using UnityEngine.Networking;
+using belnelorLib.Tool;
 
 public partial class LabItemControl
 {
@@ -19,6 +21,9 @@ public partial class LabItemControl
 
     /// <summary>The lab the detail page shows.</summary>
     public static string currentLabItemKey;
+
+    /// <summary>The labs the older hall's search shows; null when no search is on.</summary>
+    public static List<LabItem> SearchedLabs;
 
     /// <summary>Host side: the lab packages on this device, scan -> version (a test may put one there as if fetched in an
     /// earlier session, or take one away).</summary>
@@ -43,6 +48,7 @@ public partial class LabItemControl
             instance = new LabItemControl();
             LabItemArray = null;
             currentLabItemKey = null;
+            SearchedLabs = null;
             LocalLabs.Clear();
             DownloadSpeed = DefaultSpeed;
             listed.Clear();
@@ -219,6 +225,7 @@ public partial class LabItemControl
             item.OnDownLoadProgressChange?.Invoke(received / package.length);
         }
         LocalLabs[item.scan] = package.version;
+        APIO.Files[PackagePath(item.scan)] = package.length;
         loadingLabItems.Remove(item);
         UpdateState(item);
         item.OnDownLoadEnd?.Invoke();
@@ -228,7 +235,43 @@ public partial class LabItemControl
     public void DeleteLabItemFile(LabItem item)
     {
         LocalLabs.Remove(item.scan);
+        APIO.Files.Remove(PackagePath(item.scan));
         UpdateState(item);
+    }
+
+    /// <summary>Reads the device again after its lab folder changed: a package whose file is gone is forgotten, and every lab
+    /// takes its state from what is left.</summary>
+    public void UpdateAllLabItemStateToDefault()
+    {
+        foreach (var scan in new List<string>(LocalLabs.Keys))
+            if (!APIO.Files.ContainsKey(PackagePath(scan)))
+                LocalLabs.Remove(scan);
+        if (LabItemArray != null)
+            foreach (var item in LabItemArray.Dic_LabItem.Values)
+                UpdateState(item);
+    }
+
+    /// <summary>The older hall's search: keeps the labs whose name holds the text (as written); false if none does.</summary>
+    public static bool SearchLabitem(string text)
+    {
+        SearchedLabs = new List<LabItem>();
+        if (LabItemArray != null)
+            foreach (var item in LabItemArray.Dic_LabItem.Values)
+                if (item.cName != null && item.cName.Contains(text))
+                    SearchedLabs.Add(item);
+        return SearchedLabs.Count > 0;
+    }
+
+    /// <summary>Ends the older hall's search: every lab is shown again.</summary>
+    public static void CloseSearchLabitem()
+    {
+        SearchedLabs = null;
+    }
+
+    /// <summary>Where a lab's package is kept on the device.</summary>
+    public static string PackagePath(string scan)
+    {
+        return Config.instance.GetLocalLabItemParentPath(Config.OperatingMode.变式库) + "/" + scan;
     }
 
     private static string SchoolUrl(string path)

@@ -1,11 +1,13 @@
 // Stand-in for the lab platform's school list and login (DESIGN.md item 9): served over the schools and accounts the
-// example or a test gives, answering JSON in the shape the client reads (login: code 1000 and the user, else code and msg).
+// example or a test gives, answering JSON in the shape the client reads (login: code 1000 and the user, else code and msg). The
+// older screens log in at the older path (/loginuser/dologin, query name and password), for platform accounts.
 using LitJson;
 
 public static partial class LabPlatform
 {
     public const string SchoolListPath = "/appSchoolController/queryAppSchoolInfo";
     public const string LoginPath = "/appSchoolController/loginToApp";
+    public const string OldLoginPath = "/loginuser/dologin";
 
     public class School
     {
@@ -34,6 +36,9 @@ public static partial class LabPlatform
         public string password;
         public string thirdParty = "";
         public User user;
+
+        /// <summary>False once the account is closed (ServeAccountClosing).</summary>
+        public bool valid = true;
     }
 
     private class SchoolList
@@ -54,19 +59,26 @@ public static partial class LabPlatform
         Handle(SchoolListPath, request => JsonMapper.ToJson(new SchoolList { schoolInfos = schools }));
     }
 
-    /// <summary>Serves the login (query loginId, password, thirdParty) over these accounts.</summary>
+    /// <summary>Serves the login (query loginId, password, thirdParty) and the older login over these accounts.</summary>
     public static void ServeLogin(params Account[] accounts)
     {
-        Handle(LoginPath, request =>
-        {
-            string id, password, thirdParty;
-            request.query.TryGetValue("loginId", out id);
-            request.query.TryGetValue("password", out password);
-            request.query.TryGetValue("thirdParty", out thirdParty);
-            foreach (var account in accounts)
-                if (account.user.loginID == id && account.password == password && account.thirdParty == (thirdParty ?? ""))
-                    return JsonMapper.ToJson(new LoginAnswer { code = 1000, msg = "登录成功", user = account.user });
-            return JsonMapper.ToJson(new LoginAnswer { code = 1001, msg = "账号或密码错误" });
-        });
+        Handle(LoginPath, request => LogIn(accounts, request, "loginId", Query(request, "thirdParty")));
+        Handle(OldLoginPath, request => LogIn(accounts, request, "name", ""));
+    }
+
+    private static string LogIn(Account[] accounts, Request request, string idField, string thirdParty)
+    {
+        string id = Query(request, idField), password = Query(request, "password");
+        foreach (var account in accounts)
+            if (account.user.loginID == id && account.password == password && account.thirdParty == thirdParty)
+                return JsonMapper.ToJson(new LoginAnswer { code = 1000, msg = "登录成功", user = account.user });
+        return JsonMapper.ToJson(new LoginAnswer { code = 1001, msg = "账号或密码错误" });
+    }
+
+    private static string Query(Request request, string name)
+    {
+        string value;
+        request.query.TryGetValue(name, out value);
+        return value ?? "";
     }
 }

@@ -37,6 +37,7 @@ public static partial class LabPlatform
         {
             handlers.Clear();
             Received.Clear();
+            SavedRecords.Clear();
         };
     }
 

@@ -6,6 +6,8 @@ namespace UnityEngine.UI
         private Color tint = Color.white;
 
         public virtual Color color { get { return tint; } set { tint = value; } }
+
+        public RectTransform rectTransform { get { return GetComponent<RectTransform>(); } }
     }
 
     public abstract partial class MaskableGraphic : Graphic

@@ -20,6 +20,11 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 
+        public static Color operator /(Color c, float d)
+        {
+            return new Color(c.r / d, c.g / d, c.b / d, c.a / d);
+        }
+
         public override string ToString()
         {
             return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")";

@@ -1,4 +1,3 @@
-using HGCAPI;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

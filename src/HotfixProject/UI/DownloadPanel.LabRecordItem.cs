@@ -1,4 +1,3 @@
-using HGCAPI;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using DG.Tweening;
-using HotFixProject.LabData;
 using UnityEngine;
 using UnityEngine.UI;
 

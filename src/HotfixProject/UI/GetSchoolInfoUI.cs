@@ -2,10 +2,8 @@ using LitJson;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Networking;
-using BDFramwork.CoroutineTool;
 
 namespace HotFixProject.UI
 {

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using System.Collections;
 using System.Collections.Generic;
-using belnelorLib.Tool;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;

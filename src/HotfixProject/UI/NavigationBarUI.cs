@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using belnelorLib.Tool;
-using belneLor;
 using UnityEngine.EventSystems;
 using LitJson;
-using UnityEngine.SceneManagement;
 
 namespace HotFixProject.UI
 {

@@ -2,10 +2,8 @@ using UnityEngine;
 using belneLor;
 using UnityEngine.UI;
 using DG.Tweening;
-using belnelorLib.Tool;
 using LitJson;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 
 namespace HotFixProject.UI
 {
