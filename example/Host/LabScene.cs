@@ -7,11 +7,12 @@ namespace ExampleHost
     /// <summary>The lab app's scene as its host lays it out, and what the school choice and the hall show.</summary>
     public static class LabScene
     {
-        /// <summary>A Canvas with the NormalNode the lab panels open under.</summary>
+        /// <summary>A Canvas with the NormalNode the lab panels open under, and the scene's event system.</summary>
         public static GameObject LayOut()
         {
             var canvas = new GameObject("Canvas", typeof(RectTransform));
             new GameObject("NormalNode", typeof(RectTransform)).transform.SetParent(canvas.transform, false);
+            new GameObject("EventSystem", typeof(UnityEngine.EventSystems.EventSystem));
             return canvas;
         }
 

@@ -320,7 +320,7 @@ namespace HotFixProject.UI
         private void OnClickCloseAccountBtn()
         {
             //提示
-            OpenOperationHint("确认注销账户？注销账户将丢失所有成绩信息，请谨慎操作！", () => { OpenOperationHint("真的要注销账户？", OnClikMaskSureBth); });
+            OpenOperationHint("确认注销账户？注销账户将丢失所有成绩信息，请谨慎操作！", () => { OpenOperationHint("真的要注销账户？", ChangeMyValidToApp); });
         }
 
         /// <summary>

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using belnelorLib.Tool;
+using HotFixProject.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace HotfixTests
+{
+    /// <summary>The personal centre and what it leads to (records, profile, help), and the older screens the host opens.</summary>
+    public class LabRecordsTests
+    {
+        private const string Centre = "我的主界面Panel";
+        private const string Detail = "实验详情Panel";
+        private const string Rows = "详情/bg/ListContainer/List";
+
+        private static string Text(string panel, string path)
+        {
+            return Lab.Get<Text>(panel, path).text;
+        }
+
+        /// <summary>Logged in with the platform keeping posted records, `inHall` run in the hall, then the personal centre opened
+        /// from the hall (its three recent-lab slots given to the prefab).</summary>
+        private static void OpenCentre(Action before = null, Action inHall = null, string id = "s1001", string password = "pw1")
+        {
+            Lab.EnterHall(() =>
+            {
+                for (int i = 0; i < 3; i++)
+                    Lab.Prefab(Centre).Find("详情/实验记录/有记录/记录" + i);
+                LabPlatform.ServeRecords();
+                before?.Invoke();
+            }, id, password);
+            inHall?.Invoke();
+            Lab.Click("实验大厅Panel", "底部菜单/我的Btn");
+        }
+
+        /// <summary>Records the host keeps from earlier sessions, oldest first.</summary>
+        private static void Recorded(RecordLabType type, params string[] scans)
+        {
+            foreach (var scan in scans)
+                RecordLabDataManager.AddRecordLabs(new RecordLabData(LabItemControl.GetLabItem(scan)), type);
+        }
+
+        /// <summary>Turns one tab of a record list on and the others off, as their toggle group does.</summary>
+        private static void Tab(string panel, string group, string tab)
+        {
+            foreach (Transform t in Lab.Panel(panel).Find(group))
+                if (t.name != tab)
+                    t.GetComponent<Toggle>().isOn = false;
+            Lab.Get<Toggle>(panel, group + "/" + tab).isOn = true;
+        }
+
+        private static void Back(string panel)
+        {
+            Lab.Click(panel, "TopBg/返回Btn");
+            Frames.Run();
+        }
+
+        [Fact]
+        public void TheCentreShowsTheUserAndThreeNewestLabsEachOpeningItsLabAndItsButtonsOpenTheirScreensAndPages()
+        {
+            OpenCentre(() => LabItemControl.LocalLabs["L01"] = 1, () =>
+            {
+                Recorded(RecordLabType.History, "L06", "L05", "L04");
+                Lab.OpenLab("L01");
+                Lab.Click(Detail, "详情/开始实验区域/开始实验Btn");
+                Frames.Run(2, 0.5f);
+                Back(Detail);
+            });
+
+            Assert.Equal("Li Lei", Text(Centre, "详情/个人信息Bg/UserName"));
+            Assert.Equal(new[] { "L01", "L04", "L05" }, Lab.ShownChildren(Centre, "详情/实验记录/有记录", null));
+            Assert.Equal("Simple Pendulum", Text(Centre, "详情/实验记录/有记录/L01/实验名称"));
+            Lab.Click(Centre, "详情/实验记录/有记录/L04");
+            Frames.Run(2);
+            Assert.Equal("Flame Test", Text(Detail, "详情/实验简介/Name_bg/实验名称"));
+            Back(Detail);
+
+            var screens = new Dictionary<string, string>
+            {
+                { "详情/个人信息Bg", "个人信息Panel" }, { "详情/实验记录/最近Btn", "最近实验Panel" }, { "详情/操作区/我的下载Btn", "实验下载Panel" },
+                { "详情/操作区/我的考试Btn", "我的考试Panel" }, { "详情/操作区/我的收藏Btn", "我的收藏Panel" }, { "详情/操作区/帮助与反馈Btn", "帮助与反馈Panel" },
+            };
+            foreach (var button in screens)
+            {
+                Lab.Click(Centre, button.Key);
+                Assert.Equal(button.Value, Lab.Top());
+                Back(button.Value);
+                Assert.Equal(Centre, Lab.Top());
+            }
+            Lab.Click(Centre, "详情/操作区/使用条款Btn");
+            Lab.Click(Centre, "详情/操作区/隐私政策Btn");
+            Assert.Equal(new[] { "http://localhost/mooexp/rules/index.html", "http://localhost/mooexp/privacy/index.html" },
+                HostCalls.Of("UniWebViewTools.OpenWebView").Select(a => a[0]));
+        }
+
+        /// <summary>An account made for one test (the platform may change it).</summary>
+        private static LabPlatform.Account Account()
+        {
+            return new LabPlatform.Account
+            {
+                password = "pw3",
+                user = new LabPlatform.User { loginID = "s3003", id = 43, name = "Wang Fang", zhuanName = "Physics", banName = "Class 2", zwName = "Monitor", tel = "13800000000" },
+            };
+        }
+
+        /// <summary>The account logs in and opens its profile from the personal centre.</summary>
+        private static void OpenProfile(LabPlatform.Account account, Action before)
+        {
+            OpenCentre(() =>
+            {
+                LabPlatform.ServeLogin(account);
+                before();
+            }, null, account.user.loginID, account.password);
+            Lab.Click(Centre, "详情/个人信息Bg");
+        }
+
+        [Fact]
+        public void TheProfileShowsTheUserRefusesABadPhoneOrMailAndPostsAGoodChange()
+        {
+            const string Profile = "个人信息Panel";
+            var me = Account();
+            OpenProfile(me, () => LabPlatform.ServeProfile(me));
+            Assert.Equal("Wang Fang", Text(Profile, "详情/个人信息Bg/UserName"));
+            Assert.Equal("Riverside College", Text(Profile, "详情/操作区/学校/InfoText"));
+            Assert.Equal("Class 2", Text(Profile, "详情/操作区/班级/InfoText"));
+            Assert.Equal("43", Text(Profile, "详情/操作区/ID/InfoText"));
+            Assert.Equal("无", Text(Profile, "详情/操作区/邮箱/InfoText"));
+            var phone = Lab.Get<InputField>(Profile, "详情/操作区/电话/InputField");
+            var mail = Lab.Get<InputField>(Profile, "详情/操作区/邮箱/InputField");
+
+            Lab.Click(Profile, "TopBg/编辑Btn");
+            phone.text = "1380000";
+            phone.onEndEdit.Invoke(phone.text);
+            Assert.Equal("格式错误，请重新输入", Text(Profile, "提示/Text"));
+            Assert.Equal("13800000000", phone.text);
+            mail.text = "wang@school";
+            mail.onEndEdit.Invoke(mail.text);
+            Assert.Equal("无", mail.text);
+            phone.text = "13912345678";
+            phone.onEndEdit.Invoke(phone.text);
+            mail.text = "wang@school.edu";
+            mail.onEndEdit.Invoke(mail.text);
+            Lab.Click(Profile, "TopBg/完成Btn");
+            Frames.Run();
+
+            Assert.Equal("修改成功", Text(Profile, "提示/Text"));
+            Assert.Equal("13912345678", Text(Profile, "详情/操作区/电话/InfoText"));
+            Assert.Equal("wang@school.edu", me.user.mail);
+            Assert.Equal("13912345678", me.user.tel);
+
+            LabPlatform.ServeProfile();
+            Lab.Click(Profile, "TopBg/编辑Btn");
+            phone.text = "13700000000";
+            phone.onEndEdit.Invoke(phone.text);
+            Lab.Click(Profile, "TopBg/完成Btn");
+            Frames.Run();
+            Assert.Equal("修改失败，请联系管理员修改", Text(Profile, "提示/Text"));
+            Assert.Equal("13912345678", Text(Profile, "详情/操作区/电话/InfoText"));
+        }
+
+        [Fact]
+        public void LoggingOutAfterTheConfirmForgetsTheSchoolAccountAndRecordsAndReturnsToTheSchoolChoice()
+        {
+            const string Profile = "个人信息Panel";
+            OpenProfile(Lab.Student, () => { });
+            Recorded(RecordLabType.Collect, "L01");
+            Assert.Equal("s1001", PlayerPrefs.GetString("账户"));
+
+            Lab.Click(Profile, "详情/退出登录Bth");
+            Assert.Equal("退出登录将返回选择学校界面重新登录，是否退出登录？", Text(Profile, "Mask/Bg/提示"));
+            Lab.Click(Profile, "Mask/Bg/确定");
+            Frames.Run();
+
+            Assert.Equal("选择学校Panel", Lab.Top());
+            Assert.Null(Lab.Panel(Centre));
+            Assert.Empty(RecordLabDataManager.recordLabDataArrayList.recordLabDataArrays);
+            foreach (var key in new[] { "schoolName", "账户", "密码" })
+                Assert.Equal("", PlayerPrefs.GetString(key));
+            Assert.Equal(0, PlayerPrefs.GetInt("schoolId"));
+        }
+
+        [Fact]
+        public void ClosingTheAccountTellsThePlatformAfterTheSecondConfirmThenLogsOut()
+        {
+            const string Profile = "个人信息Panel";
+            var me = Account();
+            OpenProfile(me, () => LabPlatform.ServeAccountClosing(me));
+
+            Lab.Click(Profile, "详情/注销账号Bth");
+            Assert.Equal("确认注销账户？注销账户将丢失所有成绩信息，请谨慎操作！", Text(Profile, "Mask/Bg/提示"));
+            Lab.Click(Profile, "Mask/Bg/确定");
+            Assert.Equal("真的要注销账户？", Text(Profile, "Mask/Bg/提示"));
+            Assert.True(me.valid);
+            Lab.Click(Profile, "Mask/Bg/确定");
+            Assert.Equal("43", LabPlatform.Received.Last().form["id"]);
+            Frames.Run(2);
+
+            Assert.False(me.valid);
+            Assert.Equal("选择学校Panel", Lab.Top());
+            Assert.Equal("", PlayerPrefs.GetString("账户"));
+        }
+    }
+}
