@@ -202,5 +202,121 @@ namespace HotfixTests
             Assert.Equal("选择学校Panel", Lab.Top());
             Assert.Equal("", PlayerPrefs.GetString("账户"));
         }
+
+        [Fact]
+        public void RecentLabsShowByTabSearchByNameAndDeleteTheSelectedRecordsThenARowOpensItsLab()
+        {
+            const string Recent = "最近实验Panel";
+            OpenCentre(inHall: () =>
+            {
+                Recorded(RecordLabType.History, "L01", "L04", "L06");
+                Recorded(RecordLabType.练习, "L05");
+            });
+            Lab.Click(Centre, "详情/实验记录/最近Btn");
+            Assert.Equal(new[] { "L06", "L04", "L01" }, Lab.ShownChildren(Recent, Rows, "item"));
+            Assert.Equal("细胞", Text(Recent, Rows + "/L06/实验信息/实验分类/Text"));
+            Tab(Recent, "详情/实验类型", "学习");
+            Assert.Equal(new[] { "L05" }, Lab.ShownChildren(Recent, Rows, "item"));
+            Tab(Recent, "详情/实验类型", "实验");
+
+            var search = Lab.Get<InputField>(Recent, "详情/bg/Search/InputField");
+            search.onEndEdit.Invoke("Fl");
+            Assert.Equal(new[] { "L04" }, Lab.ShownChildren(Recent, Rows, "item"));
+            search.onEndEdit.Invoke("");
+            Assert.Equal(3, Lab.ShownChildren(Recent, Rows, "item").Length);
+
+            Lab.Click(Recent, "TopBg/编辑Btn");
+            Lab.Click(Recent, "底部菜单/全选");
+            Assert.Equal("全不选", Text(Recent, "底部菜单/全选/Label"));
+            Lab.Click(Recent, Rows + "/L04");
+            Assert.Equal("全选", Text(Recent, "底部菜单/全选/Label"));
+            Lab.Click(Recent, "底部菜单/Button");
+            Lab.Click(Recent, "Mask/Bg/确定");
+            Assert.Equal("删除成功", Text(Recent, "提示/Text"));
+            Assert.Equal(new[] { "L04" }, Lab.ShownChildren(Recent, Rows, "item"));
+            Frames.Run();
+            Assert.Equal(new[] { "L04" }, LabPlatform.SavedRecords[41][(int)RecordLabType.History]);
+            Assert.Equal(new[] { "L05" }, LabPlatform.SavedRecords[41][(int)RecordLabType.练习]);
+
+            Lab.Click(Recent, Rows + "/L04");
+            Frames.Run(2);
+            Assert.Equal("Flame Test", Text(Detail, "详情/实验简介/Name_bg/实验名称"));
+        }
+
+        [Fact]
+        public void ADownloadAFavouriteAndAStartMadeOnTheDetailPageShowInTheirListsAndDeletingTheDownloadRemovesThePackage()
+        {
+            OpenCentre(inHall: () =>
+            {
+                Lab.OpenLab("L01");
+                Lab.Click(Detail, "TopBg/顶部功能按键/下载Btn");
+                Frames.Run(6, 1f);
+                Lab.Click(Detail, "TopBg/顶部功能按键/收藏Btn");
+                Lab.Click(Detail, "详情/开始实验区域/开始实验Btn");
+                Frames.Run(2, 0.5f);
+                Back(Detail);
+            });
+            foreach (var list in new[] { "最近实验Panel", "我的收藏Panel", "实验下载Panel" })
+            {
+                Lab.Click(Centre, list == "最近实验Panel" ? "详情/实验记录/最近Btn" : list == "我的收藏Panel" ? "详情/操作区/我的收藏Btn" : "详情/操作区/我的下载Btn");
+                Assert.Equal(new[] { "L01" }, Lab.ShownChildren(list, Rows, "item"));
+                if (list != "实验下载Panel")
+                    Back(list);
+            }
+
+            Lab.Click("实验下载Panel", "TopBg/编辑Btn");
+            Lab.Click("实验下载Panel", "底部菜单/全选");
+            Lab.Click("实验下载Panel", "底部菜单/Button");
+            Lab.Click("实验下载Panel", "Mask/Bg/确定");
+            Assert.True(Lab.Shown("实验下载Panel/详情/暂无实验"));
+            Assert.False(LabItemControl.LocalLabs.ContainsKey("L01"));
+            Assert.Equal(LabItem.LabItemState.None, LabItemControl.GetLabItem("L01")._LabItemState);
+            Frames.Run();
+            Assert.Empty(LabPlatform.SavedRecords[41][(int)RecordLabType.Downloaded]);
+            Assert.Equal(new[] { "L01" }, LabPlatform.SavedRecords[41][(int)RecordLabType.Collect]);
+        }
+
+        [Fact]
+        public void ExamRecordsShowUnderTheirTabsAndSearchStaysOnTheTabShown()
+        {
+            const string Exams = "我的考试Panel";
+            OpenCentre(inHall: () =>
+            {
+                Recorded(RecordLabType.收藏实验, "L02");
+                Recorded(RecordLabType.考试记录, "L01", "L06");
+                RecordLabDataManager.GetRecordLabDatas(RecordLabType.收藏实验)[0].endTime = "2024-01-01 14:00";
+            });
+            Lab.Click(Centre, "详情/操作区/我的考试Btn");
+            Assert.Equal(new[] { "L02" }, Lab.ShownChildren(Exams, Rows, "item"));
+            Assert.Equal("2024-01-01 12:00-2024-01-01 14:00", Text(Exams, Rows + "/L02/实验信息/实验时间/Text"));
+            Tab(Exams, "详情/考试类型", "已考");
+            Assert.True(Lab.Shown(Exams + "/详情/暂无实验"));
+            Tab(Exams, "详情/考试类型", "过期");
+            Assert.Equal(new[] { "L06", "L01" }, Lab.ShownChildren(Exams, Rows, "item"));
+
+            var search = Lab.Get<InputField>(Exams, "详情/bg/Search/InputField");
+            search.onEndEdit.Invoke("Onion");
+            search.onEndEdit.Invoke("Pendulum");
+            Assert.Equal(new[] { "L01" }, Lab.ShownChildren(Exams, Rows, "item"));
+        }
+
+        [Fact]
+        public void DownloadsSelectedThenLeftAreNotDeletedWithTheNextVisitsSelection()
+        {
+            const string Downloads = "实验下载Panel";
+            OpenCentre(inHall: () => Recorded(RecordLabType.Downloaded, "L04", "L01"));
+            Lab.Click(Centre, "详情/操作区/我的下载Btn");
+            Lab.Click(Downloads, "TopBg/编辑Btn");
+            Lab.Click(Downloads, "底部菜单/全选");
+            Back(Downloads);
+
+            Lab.Click(Centre, "详情/操作区/我的下载Btn");
+            Lab.Click(Downloads, "TopBg/编辑Btn");
+            Lab.Click(Downloads, Rows + "/L01");
+            Lab.Click(Downloads, "底部菜单/Button");
+            Lab.Click(Downloads, "Mask/Bg/确定");
+
+            Assert.Equal(new[] { "L04" }, Lab.ShownChildren(Downloads, Rows, "item"));
+        }
     }
 }

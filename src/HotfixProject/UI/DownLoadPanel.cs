@@ -235,7 +235,7 @@ namespace HotFixProject.UI
         void OnClickReturnBtn()
         {
             IsPause = true;
-            RecordLabDataManager.RestRecordDeleSign(RecordLabType.实验);
+            RecordLabDataManager.RestRecordDeleSign(RecordLabType.下载实验);
             RecordLabDataManager.RestRecordDeleSign(RecordLabType.视频);
             HotUIPanelManager.Instance.PopPanel();
             returnbtn.interactable = false;
@@ -285,7 +285,7 @@ namespace HotFixProject.UI
             if (ison)
             {
                 ison = false;
-                RecordLabDataManager.RestRecordDeleSign(RecordLabType.实验);
+                RecordLabDataManager.RestRecordDeleSign(RecordLabType.下载实验);
                 RecordLabDataManager.RestRecordDeleSign(RecordLabType.视频);
                 UpdateAllSelect();
             }
