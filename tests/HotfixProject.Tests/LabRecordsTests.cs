@@ -318,5 +318,116 @@ namespace HotfixTests
 
             Assert.Equal(new[] { "L04" }, Lab.ShownChildren(Downloads, Rows, "item"));
         }
+
+        [Fact]
+        public void HelpAndFeedbackSaysSentAndTheTestAccountOnIosReadsTheTermsAndPrivacyScreens()
+        {
+            var platform = Application.platform;
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            try
+            {
+                OpenCentre(id: "6010011", password: "demo");
+                Lab.Click(Centre, "详情/操作区/帮助与反馈Btn");
+                Lab.Get<InputField>("帮助与反馈Panel", "详情/反馈内容/反馈内容").text = "The pendulum lab froze.";
+                int sent = LabPlatform.Received.Count;
+                Lab.Click("帮助与反馈Panel", "详情/反馈内容/发送反馈意见");
+                Assert.Equal("发送成功", Text("帮助与反馈Panel", "提示/Text"));
+                Assert.True(Lab.Shown("帮助与反馈Panel/提示"));
+                Assert.Equal(sent, LabPlatform.Received.Count);
+                Back("帮助与反馈Panel");
+
+                Lab.Click(Centre, "详情/操作区/使用条款Btn");
+                Assert.Equal("使用条款Panel", Lab.Top());
+                Back("使用条款Panel");
+                Lab.Click(Centre, "详情/操作区/隐私政策Btn");
+                Assert.Equal("隐私政策Panel", Lab.Top());
+                Back("隐私政策Panel");
+                Assert.Equal(Centre, Lab.Top());
+                Assert.Empty(HostCalls.Of("UniWebViewTools.OpenWebView"));
+            }
+            finally
+            {
+                Application.platform = platform;
+            }
+        }
+
+        [Fact]
+        public void TheOlderScreensChooseASchoolLogInAndLogOutFromTheUserScreenBackToTheSchoolChoice()
+        {
+            Lab.Start(() => Lab.Prefab("ChooseSchool").Find("ChooseSchool").GetComponent<Dropdown>().options.Add(new Dropdown.OptionData("请选择学校")));
+            HotUIPanelManager.S_ShowPanel("ChooseSchool");
+            Frames.Run();
+            var schools = Lab.Get<Dropdown>("ChooseSchool", "ChooseSchool");
+            Assert.Equal(new[] { "请选择学校", "Riverside College", "Hillside Institute" }, schools.options.Select(o => o.text));
+            schools.value = 1;
+            Lab.Click("ChooseSchool", "OKBtn");
+            Assert.Equal("Riverside College", PlayerPrefs.GetString("schoolName"));
+            Assert.Equal("Login", Lab.Top());
+
+            Lab.Get<InputField>("Login", "登陆区域/IDInput").text = "s1001";
+            Lab.Get<InputField>("Login", "登陆区域/PasswordInput").text = "pw1";
+            Lab.Click("Login", "登陆区域/LoginBtn");
+            Assert.Equal("/loginuser/dologin", LabPlatform.Received.Last().path);
+            Frames.Run();
+            Assert.Equal("<color=green>登陆成功</color>", Text("Login", "登陆区域/Info"));
+            Assert.Equal("s1001", PlayerPrefs.GetString("账户"));
+            Assert.Equal("实验大厅Panel", Lab.Top());
+
+            HotUIPanelManager.S_PushPanel((int)HotUIPanelNameEnum.LabHall);
+            Lab.Click("LabHall", "用户Btn");
+            Assert.Equal("Li Lei", Text("LabHall", "用户界面/面板/用户名/Lable"));
+            Lab.Click("LabHall", "用户界面/面板/退出登陆");
+            Assert.Equal("快速双击退出登陆!", HostCalls.Of("Hint_Top_UI.OpenHint").Last()[0]);
+            Lab.Click("LabHall", "用户界面/面板/退出登陆");
+            Assert.Equal("", PlayerPrefs.GetString("账户"));
+            Assert.Equal("ChooseSchool", Lab.Top());
+
+            schools.value = 2;
+            Lab.Click("ChooseSchool", "OKBtn");
+            Assert.Equal("Hillside Institute", SchoolInfoArray.CurrentSchoolInfo.schoolName);
+            Lab.Click("Login", "ChooseSchoolsBtn");
+            Assert.Equal("ChooseSchool", Lab.Top());
+        }
+
+        [Fact]
+        public void TheOlderHallsSearchBarAndNavigationBarSearchTheLabsAndItsUserScreenClearsTheLabData()
+        {
+            Lab.EnterHall(() =>
+            {
+                LabItemControl.LocalLabs["L01"] = 1;
+                APIO.Files[LabItemControl.PackagePath("L01")] = 10485760;
+                Lab.Prefab("搜索栏").GetComponent<Image>().color = new Color(1, 1, 1, 0);
+            });
+            HotUIPanelManager.S_PushPanel((int)HotUIPanelNameEnum.LabHall);
+            const string Bar = "实验列表/搜索栏";
+            Lab.Click("LabHall", Bar);
+            Assert.True(Lab.Shown("LabHall/" + Bar + "/搜索输入框"));
+            var input = Lab.Get<InputField>("LabHall", Bar + "/搜索输入框");
+            input.onEndEdit.Invoke("Lens");
+            Assert.Equal(new[] { "L02" }, LabItemControl.SearchedLabs.Select(l => l.scan));
+            Assert.False(Lab.Shown("LabHall/" + Bar + "/ShowInfoText"));
+            input.onEndEdit.Invoke("Magnet");
+            Assert.True(Lab.Shown("LabHall/" + Bar + "/ShowInfoText"));
+            Assert.False(belneLor.LabItemParentNode.TypesShown);
+            Lab.Click("LabHall", Bar + "/搜索输入框/取消Btn");
+            Assert.True(belneLor.LabItemParentNode.TypesShown);
+            Assert.Null(LabItemControl.SearchedLabs);
+
+            HotUIPanelManager.S_ShowPanel("导航栏");
+            Lab.Click("LabHall", "实验列表/导航栏/搜索Btn");
+            Assert.Equal(1f, Lab.Get<Image>("LabHall", Bar).color.a);
+
+            Lab.Click("LabHall", "用户Btn");
+            const string Panel = "用户界面/面板/";
+            Assert.Equal("L", Text("LabHall", Panel + "头像/Lable"));
+            Assert.Equal("Riverside College", Text("LabHall", Panel + "学校/Lable"));
+            Lab.Click("LabHall", Panel + "清除数据");
+            Assert.True(LabItemControl.LocalLabs.ContainsKey("L01"));
+            Lab.Click("LabHall", Panel + "清除数据");
+            Assert.Equal("已删除所有实验数据!", HostCalls.Of("Hint_Top_UI.OpenHint").Last()[0]);
+            Assert.Equal("(0MB)", Text("LabHall", Panel + "清除数据/Lable"));
+            Assert.Empty(LabItemControl.LocalLabs);
+            Assert.Equal(LabItem.LabItemState.None, LabItemControl.GetLabItem("L01")._LabItemState);
+        }
     }
 }

@@ -42,11 +42,11 @@ namespace HotFixProject.UI
 
             /*事件绑定*/
             ChooseSchool.onValueChanged.AddListener(OnChooseSchool);
+            OkBtn.onClick.AddListener(OnClickOKBtn);
         }
         public override void OnEnter()
         {
             base.OnEnter();
-            OkBtn.onClick.AddListener(OnClickOKBtn);
         }
         /// <summary>
         /// 切换到生产模式

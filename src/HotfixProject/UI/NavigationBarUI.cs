@@ -30,14 +30,14 @@ namespace HotFixProject.UI
             uIPlaneType = HotUIPanelType.Anaclisis;
             isLoadUI = false;
             base.Init();
+            SearchBtn.onClick.AddListener(() => { 
+                HotUIPanelManager.Instance.PushPanel(HotUIPanelNameEnum.搜索栏);
+            });
         }
 
         public override void OnEnter()
         {
             base.OnEnter();
-            SearchBtn.onClick.AddListener(() => { 
-                HotUIPanelManager.Instance.PushPanel(HotUIPanelNameEnum.搜索栏);
-            });
         }
 
     }
