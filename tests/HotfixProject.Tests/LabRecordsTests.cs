@@ -429,5 +429,53 @@ namespace HotfixTests
             Assert.Empty(LabItemControl.LocalLabs);
             Assert.Equal(LabItem.LabItemState.None, LabItemControl.GetLabItem("L01")._LabItemState);
         }
+
+        [Fact]
+        public void AClosingThePlatformRefusesSaysSoAndKeepsTheUserLoggedIn()
+        {
+            const string Profile = "个人信息Panel";
+            OpenProfile(Account(), () => LabPlatform.ServeAccountClosing());
+            Lab.Click(Profile, "详情/注销账号Bth");
+            Lab.Click(Profile, "Mask/Bg/确定");
+            Lab.Click(Profile, "Mask/Bg/确定");
+            Frames.Run(2);
+
+            Assert.Equal("注销失败", Text(Profile, "提示/Text"));
+            Assert.Equal(Profile, Lab.Top());
+            Assert.Equal("s3003", PlayerPrefs.GetString("账户"));
+        }
+
+        [Fact]
+        public void TheOlderLoginWithASavedSchoolAndARefusedAccountShowsTheMessageAndForgetsTheAccount()
+        {
+            Lab.Start();
+            Frames.Run();
+            PlayerPrefs.SetInt("schoolId", 9);
+            PlayerPrefs.SetString("账户", "s1001");
+            PlayerPrefs.SetString("密码", "old");
+            HotUIPanelManager.S_ShowPanel("ChooseSchool");
+            Frames.Run();
+            Assert.Equal("Login", Lab.Top());
+            Assert.Equal("Hillside Institute", SchoolInfoArray.CurrentSchoolInfo.schoolName);
+            Frames.Run();
+
+            Assert.Equal("<color=red>账号或密码错误</color>", Text("Login", "登陆区域/Info"));
+            Assert.Equal("", PlayerPrefs.GetString("账户"));
+            Assert.Equal("Login", Lab.Top());
+        }
+
+        [Fact]
+        public void AClearDataClickMoreThanASecondAfterTheFirstOnlyWarnsAgain()
+        {
+            Lab.EnterHall(() => LabItemControl.LocalLabs["L01"] = 1);
+            HotUIPanelManager.S_PushPanel((int)HotUIPanelNameEnum.LabHall);
+            Lab.Click("LabHall", "用户Btn");
+            Lab.Click("LabHall", "用户界面/面板/清除数据");
+            Frames.Run(3, 0.5f);
+            Lab.Click("LabHall", "用户界面/面板/清除数据");
+
+            Assert.Equal(new[] { "快速双击将删除所有实验数据!", "快速双击将删除所有实验数据!" }, HostCalls.Of("Hint_Top_UI.OpenHint").Select(a => a[0]));
+            Assert.True(LabItemControl.LocalLabs.ContainsKey("L01"));
+        }
     }
 }
