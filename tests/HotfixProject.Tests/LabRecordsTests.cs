@@ -256,12 +256,13 @@ namespace HotfixTests
                 Frames.Run(2, 0.5f);
                 Back(Detail);
             });
-            foreach (var list in new[] { "最近实验Panel", "我的收藏Panel", "实验下载Panel" })
+            var lists = new Dictionary<string, string> { { "详情/实验记录/最近Btn", "最近实验Panel" }, { "详情/操作区/我的收藏Btn", "我的收藏Panel" }, { "详情/操作区/我的下载Btn", "实验下载Panel" } };
+            foreach (var list in lists)
             {
-                Lab.Click(Centre, list == "最近实验Panel" ? "详情/实验记录/最近Btn" : list == "我的收藏Panel" ? "详情/操作区/我的收藏Btn" : "详情/操作区/我的下载Btn");
-                Assert.Equal(new[] { "L01" }, Lab.ShownChildren(list, Rows, "item"));
-                if (list != "实验下载Panel")
-                    Back(list);
+                Lab.Click(Centre, list.Key);
+                Assert.Equal(new[] { "L01" }, Lab.ShownChildren(list.Value, Rows, "item"));
+                if (list.Value != "实验下载Panel")
+                    Back(list.Value);
             }
 
             Lab.Click("实验下载Panel", "TopBg/编辑Btn");
