@@ -2,10 +2,8 @@ using LitJson;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Networking;
-using BDFramwork.CoroutineTool;
 
 namespace HotFixProject.UI
 {
@@ -44,11 +42,11 @@ namespace HotFixProject.UI
 
             /*事件绑定*/
             ChooseSchool.onValueChanged.AddListener(OnChooseSchool);
+            OkBtn.onClick.AddListener(OnClickOKBtn);
         }
         public override void OnEnter()
         {
             base.OnEnter();
-            OkBtn.onClick.AddListener(OnClickOKBtn);
         }
         /// <summary>
         /// 切换到生产模式

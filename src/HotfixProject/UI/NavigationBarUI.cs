@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using belnelorLib.Tool;
-using belneLor;
 using UnityEngine.EventSystems;
 using LitJson;
-using UnityEngine.SceneManagement;
 
 namespace HotFixProject.UI
 {
@@ -33,14 +30,14 @@ namespace HotFixProject.UI
             uIPlaneType = HotUIPanelType.Anaclisis;
             isLoadUI = false;
             base.Init();
+            SearchBtn.onClick.AddListener(() => { 
+                HotUIPanelManager.Instance.PushPanel(HotUIPanelNameEnum.搜索栏);
+            });
         }
 
         public override void OnEnter()
         {
             base.OnEnter();
-            SearchBtn.onClick.AddListener(() => { 
-                HotUIPanelManager.Instance.PushPanel(HotUIPanelNameEnum.搜索栏);
-            });
         }
 
     }
