@@ -9,9 +9,6 @@ namespace UnityEngine
         private static readonly Dictionary<int, string> names = new Dictionary<int, string>();
         private string current = "";
 
-        /// <summary>The state played last on layer 0 (the Entry state, "", before any).</summary>
-        public string CurrentState { get { return current; } }
-
         public static int StringToHash(string name)
         {
             int hash = name.GetHashCode();

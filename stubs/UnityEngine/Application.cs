@@ -14,11 +14,6 @@ namespace UnityEngine
         /// <summary>The app version the host ships; a test or the example sets it.</summary>
         public static string version = "1.0.0";
 
-        public static bool isEditor
-        {
-            get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; }
-        }
-
         public static void OpenURL(string url)
         {
             HostCalls.Record("Application.OpenURL", url);

@@ -27,8 +27,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return owner.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return owner.GetComponentsInParent<T>(includeInactive); }
     }
 
     public partial class Behaviour : Component
@@ -45,11 +43,6 @@ namespace UnityEngine
                 isEnabled = value;
                 OnEnabledChanged();
             }
-        }
-
-        public bool isActiveAndEnabled
-        {
-            get { return isEnabled && owner != null && owner.activeInHierarchy; }
         }
 
         internal virtual void OnEnabledChanged() { }

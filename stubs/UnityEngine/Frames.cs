@@ -6,12 +6,8 @@ namespace UnityEngine
     public static partial class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get { return deltaTime; } }
         public static float time { get; internal set; }
-        public static float unscaledTime { get { return time; } }
-        public static float realtimeSinceStartup { get { return time; } }
         public static int frameCount { get; internal set; }
-        public static float timeScale = 1f;
     }
 
     /// <summary>
@@ -57,7 +53,6 @@ namespace UnityEngine
             Time.deltaTime = 0f;
             Time.time = 0f;
             Time.frameCount = 0;
-            Time.timeScale = 1f;
             Resetting?.Invoke();
         }
     }

@@ -149,26 +149,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parentNode)
-            {
-                T found;
-                if (t.owner.TryGet(out found))
-                    return found;
-            }
-            return default(T);
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var found = new List<T>();
-            for (var t = transform; t != null; t = t.parentNode)
-                if (includeInactive || t.owner.activeInHierarchy)
-                    t.owner.Collect(found);
-            return found.ToArray();
-        }
-
         /// <summary>An active scene object by name, or by a path from a root such as "Canvas/NormalNode".</summary>
         public static GameObject Find(string name)
         {

@@ -1,21 +1,7 @@
-// Stand-in for UnityEngine.Quaternion: a rotation value the DLL stores and hands on (no caller rotates anything).
+// Stand-in for UnityEngine.Quaternion: a rotation value type the DLL only names (MonoBase keeps a map of them); no caller rotates anything.
 namespace UnityEngine
 {
     public partial struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
-
-        public Quaternion(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
-
-        public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
     }
 }

@@ -14,10 +14,7 @@ namespace UnityEngine
             data = bytes;
         }
 
-        public TextAsset(string text) : this(System.Text.Encoding.UTF8.GetBytes(text)) { }
-
         public byte[] bytes { get { return data; } }
-        public string text { get { return System.Text.Encoding.UTF8.GetString(data); } }
     }
 
     public static partial class Resources

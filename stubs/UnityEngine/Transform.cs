@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Transform: parent, children in sibling order, Find by "a/b/c" path, local and world position
-// and scale (rotation is kept but not applied: nothing in the DLL rotates).
+// and scale (nothing in the DLL rotates).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,21 +12,14 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
         private Vector3 localPos;
         private Vector3 localScl = Vector3.one;
-        private Quaternion localRot = Quaternion.identity;
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
-        public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 
         public Transform parent
         {
             get { return parentNode; }
             set { SetParent(value, true); }
-        }
-
-        public Transform root
-        {
-            get { return parentNode == null ? this : parentNode.root; }
         }
 
         public int childCount { get { return children.Count; } }
@@ -160,11 +153,6 @@ namespace UnityEngine
                 return;
             parentNode.children.Remove(this);
             parentNode.children.Insert(Math.Max(0, Math.Min(index, parentNode.children.Count)), this);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
         }
 
         public void SetAsLastSibling()
