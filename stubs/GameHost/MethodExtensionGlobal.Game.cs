@@ -42,11 +42,6 @@ public static partial class MethodExtensionGlobal
         return value.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
     }
 
-    public static string ToCurrencyFormat(this long value)
-    {
-        return value.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
-    }
-
     /// <summary>A count shortened: "950", "12.3K", "4.5M".</summary>
     public static string ToCurrencyFormat(this int value, NumberFormatType format)
     {

@@ -217,9 +217,8 @@ namespace QuaviNor.Table
     {
         public int ID;
         public CurrencyType CurrencyType;
-        /// <summary>The amount: money for a Money price, otherwise a count of the item ItemID.</summary>
+        /// <summary>The amount: money for a Money price, otherwise a count of an item.</summary>
         public long Amount;
-        public int ItemID;
     }
 
     public class PriceManager : HostTable<PriceManager, Price>

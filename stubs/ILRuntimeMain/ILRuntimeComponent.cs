@@ -20,7 +20,6 @@ namespace ILRuntimeMain
         public Action AwakeCallback { get; set; }
         public Action StartCallback { get; set; }
         public Action EnableCallback { get; set; }
-        public Action DisableCallback { get; set; }
         public Action DestroyCallback { get; set; }
         public Action<float> UpdateCallback { get; set; }
 
@@ -83,11 +82,6 @@ namespace ILRuntimeMain
         protected virtual void Update()
         {
             UpdateCallback?.Invoke(Time.deltaTime);
-        }
-
-        protected virtual void OnDisable()
-        {
-            DisableCallback?.Invoke();
         }
 
         protected virtual void OnDestroy()

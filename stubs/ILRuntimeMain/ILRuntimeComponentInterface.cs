@@ -12,7 +12,6 @@ namespace ILRuntimeMain
         Action AwakeCallback { get; set; }
         Action StartCallback { get; set; }
         Action EnableCallback { get; set; }
-        Action DisableCallback { get; set; }
         Action DestroyCallback { get; set; }
         Action<float> UpdateCallback { get; set; }
 

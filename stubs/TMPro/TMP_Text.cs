@@ -6,10 +6,8 @@ namespace TMPro
     public abstract partial class TMP_Text : MaskableGraphic
     {
         private string shown = "";
-        private float size = 36f;
 
         public virtual string text { get { return shown; } set { shown = value; } }
-        public float fontSize { get { return size; } set { size = value; } }
     }
 
     public partial class TextMeshProUGUI : TMP_Text

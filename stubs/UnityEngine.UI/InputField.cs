@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.UI.InputField: setting text to a new value fires onValueChanged (characterLimit bounds typing,
-// not assigned text); onEndEdit is what the host fires when typing ends.
+// Stand-in for UnityEngine.UI.InputField: setting text to a new value fires onValueChanged; onEndEdit is what the host
+// fires when typing ends.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -9,15 +9,7 @@ namespace UnityEngine.UI
         public enum ContentType
         {
             Standard,
-            Autocorrected,
-            IntegerNumber,
-            DecimalNumber,
-            Alphanumeric,
-            Name,
-            EmailAddress,
             Password,
-            Pin,
-            Custom,
         }
 
         public class OnChangeEvent : UnityEvent<string> { }
@@ -27,7 +19,6 @@ namespace UnityEngine.UI
         private OnChangeEvent changed = new OnChangeEvent();
         private SubmitEvent endEdit = new SubmitEvent();
 
-        public int characterLimit;
         public ContentType contentType;
 
         public OnChangeEvent onValueChanged { get { return changed; } set { changed = value; } }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.Slider: value is kept within min..max (whole when wholeNumbers); a new value fires onValueChanged.
+// Stand-in for UnityEngine.UI.Slider: value is kept within min..max; a new value fires onValueChanged.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -9,7 +9,6 @@ namespace UnityEngine.UI
 
         private float min;
         private float max = 1f;
-        private bool whole;
         private float current;
         private SliderEvent changed = new SliderEvent();
 
@@ -17,7 +16,6 @@ namespace UnityEngine.UI
 
         public float minValue { get { return min; } set { min = value; Set(current); } }
         public float maxValue { get { return max; } set { max = value; Set(current); } }
-        public bool wholeNumbers { get { return whole; } set { whole = value; Set(current); } }
 
         public float value
         {
@@ -28,8 +26,6 @@ namespace UnityEngine.UI
         private void Set(float input)
         {
             float next = Mathf.Clamp(input, min, max);
-            if (whole)
-                next = (float)System.Math.Round(next);
             if (next == current)
                 return;
             current = next;

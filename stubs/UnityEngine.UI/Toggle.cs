@@ -60,8 +60,6 @@ namespace UnityEngine.UI
     {
         internal readonly List<Toggle> toggles = new List<Toggle>();
 
-        public bool allowSwitchOff;
-
         public IEnumerable<Toggle> ActiveToggles()
         {
             return toggles.Where(t => t.isOn).ToList();
