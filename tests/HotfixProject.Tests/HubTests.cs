@@ -708,8 +708,8 @@ namespace HotfixTests
             PlatformManager.Instance.channelName = "huawei";
             var personal = Open("UIPersonalInfoPanel");
             Assert.Equal(new[] { "Nova Pilot", "10086", "华为", Application.version }, new[] { "nick_name", "user_id", "channel", "version" }.Select(n => GameScreens.Tmp(personal, n)));
-            PlatformManager.Instance.channelName = "taptap";
-            Assert.Equal("taptap", UIPersonalInfoPanel.GetChannelName());
+            PlatformManager.Instance.channelName = "web";
+            Assert.Equal("web", UIPersonalInfoPanel.GetChannelName());
         }
     }
 }
