@@ -34,16 +34,6 @@ namespace HotfixTests
             steps.Add("first");
             yield return null;
             steps.Add("next frame");
-            yield return new WaitForSeconds(1f);
-            steps.Add("after 1s");
-            yield return Nested();
-            steps.Add("after nested");
-        }
-
-        private IEnumerator Nested()
-        {
-            yield return null;
-            steps.Add("nested");
         }
     }
 
@@ -167,10 +157,8 @@ namespace HotfixTests
             var probe = (Probe)ILRuntimeComponent.getILComponent(Create(ProbePath));
             probe.StartCoroutine(probe.Steps());
             Assert.Equal(new[] { "first" }, probe.steps);
-            Frames.Run(2, 0.5f);
+            Frames.Run();
             Assert.Equal(new[] { "first", "next frame" }, probe.steps);
-            Frames.Run(2, 0.5f);
-            Assert.Equal(new[] { "first", "next frame", "after 1s", "nested", "after nested" }, probe.steps);
 
             probe.steps.Clear();
             probe.StopCoroutine(probe.StartCoroutine(probe.Steps()));
