@@ -321,6 +321,12 @@ namespace HotfixTests
                 XGOFriendsManager.Instance.Raise(new OnFriendEvent { FriendEvent = FriendEventType.Request });
                 MatchmakingInviteManager.Instance.Receive();
                 Assert.Equal(new[] { "New friend request", "Invited to play" }, HostCalls.Of("UIManager.commonHint.ShowHint").Select(a => a[0]));
+                // Leaving and re-entering the hall makes the bar again; only the living bar answers an invite.
+                UnityEngine.Object.Destroy(side.gameObject);
+                side = GameScreens.Component("HotfixProject.UI.UISideBar");
+                HostCalls.Calls.Clear();
+                MatchmakingInviteManager.Instance.Receive();
+                Assert.Single(HostCalls.Of("UIManager.commonHint.ShowHint"));
 
                 foreach (var button in new[] { "staminaButton", "casButton", "diamondButton", "settingButton" })
                     Press(top, button);

@@ -62,8 +62,7 @@ namespace HotfixProject.UI
             ILRuntimeMessager.AddListener(DoubleUIMsg.UpdateNewPlayerGiftGroup.ToString(), OnAcceptNewPlayer);
 
             AddButtonFunctions();
-            // The invite and friend subscriptions are added here; OnDestroy removes the friend one
-            // but not the invite one.
+            // The invite and friend subscriptions are added here; OnDestroy removes both.
             MatchmakingInviteManager.Instance.ReceiveInvite += ShowAcceptButton;
             XGOFriendsManager.Instance.RegisterUpdateFriendEvent(ShowNewFriendHint);
 
@@ -265,6 +264,7 @@ namespace HotfixProject.UI
         protected void OnDestroy()
         {
             XGOFriendsManager.Instance.UnRegisterUpdateFriendEvent(ShowNewFriendHint);
+            MatchmakingInviteManager.Instance.ReceiveInvite -= ShowAcceptButton;
             ILRuntimeMessager.RemoveListener("showTopAndSide", OnAcceptShow);
             ILRuntimeMessager.RemoveListener("onReceiveBindAccount", OnRefreshBindAccount);
             ILRuntimeMessager.RemoveListener("onReceiveRealNameAward", OnReceiveRealName);
