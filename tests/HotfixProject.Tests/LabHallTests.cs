@@ -58,6 +58,7 @@ namespace HotfixTests
             {
                 Lab.ScreenSized("实验集合Panel");
                 Lab.Buttons("实验类型Panel", "下方Rect/自然科学类", "物理类", "化学类", "生物类");
+                Lab.Buttons("实验类型Panel", "下方Rect/人文与社会科学类", "历史类");
             });
             const string Rows = "下方Rect/实验集合/Content";
 
@@ -81,6 +82,10 @@ namespace HotfixTests
             Frames.Run();
             Assert.False(Lab.Shown("实验集合Panel"));
             Assert.Equal("实验类型Panel", Lab.Top());
+
+            Lab.Click("实验类型Panel", "下方Rect/人文与社会科学类/历史类");
+            Assert.Empty(Lab.ShownChildren("实验集合Panel", Rows, "实验item"));
+            Assert.True(Lab.Shown("实验集合Panel/下方Rect/暂无实验"));
         }
 
         [Fact]
@@ -156,7 +161,7 @@ namespace HotfixTests
         [Fact]
         public void ADownloadedLabIsDeletedOnlyAfterTheConfirm()
         {
-            Lab.EnterHall(() => LabItemControl.LocalLabs["L01"] = 1);
+            Lab.EnterHall(() => LabItemControl.LocalLabs["L01"] = LabItemControl.LocalLabs["L02"] = 1);
             Lab.OpenLab("L01");
             Assert.False(Lab.Shown(Detail + "/" + Buttons + "下载Btn"));
 
@@ -164,6 +169,13 @@ namespace HotfixTests
             Assert.Equal("确认删除当前实验吗？", Text(Detail, Popup + "HintInfo"));
             Lab.Click(Detail, Popup + "取消Btn");
             Assert.True(LabItemControl.LocalLabs.ContainsKey("L01"));
+            // The OK of a later pop-up (L02's test-state warning) deletes nothing.
+            Lab.Click(Detail, "TopBg/返回Btn");
+            Lab.OpenLab("L02");
+            Lab.Click(Detail, Popup + "确定Btn");
+            Assert.True(LabItemControl.LocalLabs.ContainsKey("L02"));
+            Lab.Click(Detail, "TopBg/返回Btn");
+            Lab.OpenLab("L01");
             Lab.Click(Detail, Buttons + "删除Btn");
             Lab.Click(Detail, Popup + "确定Btn");
 
@@ -334,10 +346,11 @@ namespace HotfixTests
         }
 
         [Fact]
-        public void AnExamRowReusedForAnotherLabShowsOnlyThatLabsBadge()
+        public void AnExamRowReusedForAnotherLabShowsOnlyThatLabsBadgeAndAPaperWithoutLabsShowsNone()
         {
             var final = new LabPlatform.Exam { paperId = "P8", c_name = "Chemistry Final", status = "1", labs = new[] { "L06", "L05" } };
-            Lab.EnterHall(() => LabPlatform.ServeExams(Lab.Midterm, final));
+            var quiz = new LabPlatform.Exam { paperId = "P9", c_name = "Quiz", status = "1", labs = new string[0] };
+            Lab.EnterHall(() => LabPlatform.ServeExams(Lab.Midterm, final, quiz));
             const string Row = "考试详情Panel/下方Rect/实验集合/Content/";
             HotUIPanelManager.App_ShowPanel("考试详情Panel", new List<object> { "P7" });
             Frames.Run();
@@ -347,6 +360,13 @@ namespace HotfixTests
             Frames.Run();
             Assert.True(Lab.Shown(Row + "L05/其他状态/警告状态"));
             Assert.False(Lab.Shown(Row + "L05/其他状态/测试状态"));
+
+            HotUIPanelManager.App_ShowPanel("考试详情Panel", new List<object> { "P9" });
+            Frames.Run();
+            Assert.Empty(Lab.ShownChildren("考试详情Panel", "下方Rect/实验集合/Content", "item"));
+            Assert.True(Lab.Shown("考试详情Panel/下方Rect/暂无实验"));
+            HotUIPanelManager.App_ShowPanel("考试详情Panel", new List<object> { "P7" });
+            Assert.False(Lab.Shown("考试详情Panel/下方Rect/暂无实验"));
         }
     }
 }

@@ -261,6 +261,11 @@ namespace HotfixTests
             {
                 Lab.Click(Centre, list.Key);
                 Assert.Equal(new[] { "L01" }, Lab.ShownChildren(list.Value, Rows, "item"));
+                // A list left in edit mode opens again with 编辑 shown.
+                Lab.Click(list.Value, "TopBg/编辑Btn");
+                Back(list.Value);
+                Lab.Click(Centre, list.Key);
+                Assert.True(Lab.Shown(list.Value + "/TopBg/编辑Btn"));
                 if (list.Value != "实验下载Panel")
                     Back(list.Value);
             }
@@ -401,6 +406,7 @@ namespace HotfixTests
             });
             HotUIPanelManager.S_PushPanel((int)HotUIPanelNameEnum.LabHall);
             const string Bar = "实验列表/搜索栏";
+            Assert.Equal(1f, Lab.Get<Image>("LabHall", Bar).color.a);
             Lab.Click("LabHall", Bar);
             Assert.True(Lab.Shown("LabHall/" + Bar + "/搜索输入框"));
             var input = Lab.Get<InputField>("LabHall", Bar + "/搜索输入框");
@@ -416,12 +422,13 @@ namespace HotfixTests
 
             HotUIPanelManager.S_ShowPanel("导航栏");
             Lab.Click("LabHall", "实验列表/导航栏/搜索Btn");
-            Assert.Equal(1f, Lab.Get<Image>("LabHall", Bar).color.a);
+            Assert.True(Lab.Shown("LabHall/" + Bar));
 
             Lab.Click("LabHall", "用户Btn");
             const string Panel = "用户界面/面板/";
             Assert.Equal("L", Text("LabHall", Panel + "头像/Lable"));
             Assert.Equal("Riverside College", Text("LabHall", Panel + "学校/Lable"));
+            Assert.Equal("(10MB)", Text("LabHall", Panel + "清除数据/Lable"));
             Lab.Click("LabHall", Panel + "清除数据");
             Assert.True(LabItemControl.LocalLabs.ContainsKey("L01"));
             Lab.Click("LabHall", Panel + "清除数据");
@@ -429,6 +436,9 @@ namespace HotfixTests
             Assert.Equal("(0MB)", Text("LabHall", Panel + "清除数据/Lable"));
             Assert.Empty(LabItemControl.LocalLabs);
             Assert.Equal(LabItem.LabItemState.None, LabItemControl.GetLabItem("L01")._LabItemState);
+
+            Lab.Click("LabHall", "全部分类Btn");
+            Assert.True(Lab.Shown("实验类型Panel"));
         }
 
         [Fact]

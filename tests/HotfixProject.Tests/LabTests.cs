@@ -217,8 +217,11 @@ namespace HotfixTests
 
             manager.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, HintPoupPanel.HintType.popupMsgBox, "Again?", new UnityAction(() => calls.Add("ok 2")));
             Assert.True(Lab.Shown("提示弹框Panel/操作弹框"));
+            Lab.Get<Button>("提示弹框Panel", "操作弹框/取消Btn").onClick.Invoke();
+            Frames.Run();
+            manager.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, HintPoupPanel.HintType.popupMsgBox, "Sure?", new UnityAction(() => calls.Add("ok 3")));
             Lab.Get<Button>("提示弹框Panel", "操作弹框/确定Btn").onClick.Invoke();
-            Assert.Equal(new[] { "cancel 1", "ok 2" }, calls);
+            Assert.Equal(new[] { "cancel 1", "ok 3" }, calls);
             Frames.Run();
 
             manager.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, HintPoupPanel.HintType.hintBox, "Saved");

@@ -140,6 +140,7 @@ namespace HotFixProject.UI
         {
             LabType_Lab.isOn = true;
             LabType_Study.isOn = false;
+            edit_end_bth.gameObject.SetActive(false);
             UpdateLabTypeToogleUI();
             InitUI();
             OnEnterTween();

@@ -102,6 +102,7 @@ namespace HotFixProject.UI
                 }
                 else
                 {
+                    NoLabNode.gameObject.SetActive(false);
                     UpdateLabUIDataInfo(CurrentExamItem.labs);
                 }
             }
@@ -184,6 +185,7 @@ namespace HotFixProject.UI
             }
             else
             {
+                UpdateLabUIDataInfo(new List<LabItem>());
                 NoLabNode.gameObject.SetActive(true);
             }
         }

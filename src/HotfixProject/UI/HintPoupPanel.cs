@@ -121,6 +121,7 @@ namespace HotFixProject.UI
             if (ac_ClickOk != null)
             {
                 popupMsgOkBtn.onClick.AddListener(ac_ClickOk);
+                popupMsgCloseBtn.onClick.AddListener(() => popupMsgOkBtn.onClick.RemoveListener(ac_ClickOk));
                 // Clicking either button removes both one-shot actions so they cannot fire on a
                 // later pop-up. The cleanup lambdas themselves stay registered.
                 popupMsgOkBtn.onClick.AddListener(() =>

@@ -165,6 +165,7 @@ namespace HotFixProject.UI
         {
             if (LabItemControl.LabItemArray == null)
             {
+                UpdateInfiniteListData(new List<LabItem>());
                 NoLabNode.gameObject.SetActive(true);
                 return;
             }
@@ -218,6 +219,7 @@ namespace HotFixProject.UI
             }
             else
             {
+                UpdateInfiniteListData(new List<LabItem>());
                 NoLabNode.gameObject.SetActive(true);
             }
         }

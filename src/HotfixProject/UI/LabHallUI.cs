@@ -25,6 +25,7 @@ namespace HotFixProject.UI
             goTransform.localScale = UnityEngine.Vector3.one;
             goTransform.GetComponent<UnityEngine.RectTransform>().sizeDelta = UnityEngine.Vector2.zero;
             UserBtn.onClick.AddListener(OnClickUserBtn);
+            AllClassifyBtn.onClick.AddListener(OnClickAllClassifyBtn);
             return;
         }
 
@@ -46,7 +47,7 @@ namespace HotFixProject.UI
         }
 
         /// <summary>
-        /// Not wired to AllClassifyBtn in Init, so it only runs if bound elsewhere.
+        /// Bound to AllClassifyBtn in Init.
         /// </summary>
         public void OnClickAllClassifyBtn()
         {

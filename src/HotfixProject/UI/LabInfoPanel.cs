@@ -624,6 +624,7 @@ namespace HotFixProject.UI
                 // The fixed close listener from AddListener also runs, so the box hides after the
                 // callback.
                 popupMsgOkBtn.onClick.AddListener(ac_ClickOk);
+                popupMsgCloseBtn.onClick.AddListener(() => popupMsgOkBtn.onClick.RemoveListener(ac_ClickOk));
                 popupMsgOkBtn.onClick.AddListener(() =>
                 {
                     popupMsgOkBtn.onClick.RemoveListener(ac_ClickOk);

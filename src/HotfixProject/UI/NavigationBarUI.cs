@@ -31,7 +31,7 @@ namespace HotFixProject.UI
             isLoadUI = false;
             base.Init();
             SearchBtn.onClick.AddListener(() => { 
-                HotUIPanelManager.Instance.PushPanel(HotUIPanelNameEnum.搜索栏);
+                HotUIPanelManager.Instance.ShowPlane(HotUIPanelNameEnum.搜索栏);
             });
         }
 

@@ -58,6 +58,11 @@ namespace HotFixProject.UI
 
         }
 
+        public override void OnEnter(params object[] objs)
+        {
+            OnEnter();
+        }
+
         public override void OnEnter()
         {
             base.OnEnter();

@@ -112,6 +112,11 @@ namespace HotFixProject.UI
             ClearDataBtnText.text = "(" + APIO.GetFileSize(Config.instance.GetLocalLabItemParentPath(Config.OperatingMode.变式库), true).ToString() + "MB)";
         }
 
+        public override void OnEnter(params object[] objs)
+        {
+            OnEnter();
+        }
+
         public override void OnEnter()
         {
             UpdateDataSizeText();
