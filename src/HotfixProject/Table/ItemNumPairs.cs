@@ -61,9 +61,9 @@ namespace HotfixProject.Table
                             // bytes; ReadKey finishes decoding it from the stream.
                             key = global::SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey((byte)num, stream);
                             // Field number 0 is not valid in protocol buffers, so a zero field
-                            // means the stream is misaligned; the check throws on any nonzero
-                            // field, though, so unknown fields are not skipped here.
-                            if (key.Field != 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
+                            // means the stream is misaligned; any other unknown field is
+                            // skipped here.
+                            if (key.Field == 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
                             global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                             continue;
                         }
@@ -99,7 +99,7 @@ namespace HotfixProject.Table
                         default:
                             {
                                 key = global::SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey((byte)num, stream);
-                                if (key.Field != 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
+                                if (key.Field == 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
                                 global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                                 continue;
                             }
@@ -137,7 +137,7 @@ namespace HotfixProject.Table
                         default:
                             {
                                 key = global::SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey((byte)num, stream);
-                                if (key.Field != 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
+                                if (key.Field == 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
                                 global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                                 continue;
                             }
