@@ -46,7 +46,7 @@ namespace HotfixProject.Table
                     default:
                         {
                             key = global::SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey((byte)num, stream);
-                            if (key.Field != 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
+                            if (key.Field == 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
                             global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                             continue;
                         }
@@ -79,7 +79,7 @@ namespace HotfixProject.Table
                         default:
                             {
                                 key = global::SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey((byte)num, stream);
-                                if (key.Field != 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
+                                if (key.Field == 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
                                 global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                                 continue;
                             }
@@ -116,7 +116,7 @@ namespace HotfixProject.Table
                         default:
                             {
                                 key = global::SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey((byte)num, stream);
-                                if (key.Field != 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
+                                if (key.Field == 0) throw new global::SilentOrbit.ProtocolBuffers.ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
                                 global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                                 continue;
                             }
