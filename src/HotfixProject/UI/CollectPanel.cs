@@ -901,11 +901,15 @@ namespace HotFixProject.UI
                     lab_bg_image.texture = default_bg;
                 }
 
-                // The load callback writes into whatever record this row shows when it returns; if
-                // the row is recycled meanwhile, a late callback can overwrite the newer picture.
-                LabItemControl.LoadLabTexture(LabItemControl.GetLabItem(records[this.labItemIndex].LabId), (Texture t) =>
+                // The load callback only writes the picture if this row still shows the same lab
+                // when it returns, so a recycled row keeps its newer picture.
+                string requestLabId = records[this.labItemIndex].LabId;
+                LabItemControl.LoadLabTexture(LabItemControl.GetLabItem(requestLabId), (Texture t) =>
                 {
-                    lab_bg_image.texture = t;
+                    if (labRecordItem.name == requestLabId)
+                    {
+                        lab_bg_image.texture = t;
+                    }
                 });
             }
 
