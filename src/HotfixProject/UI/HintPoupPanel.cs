@@ -33,6 +33,7 @@ namespace HotFixProject.UI
         [UIComponentPath("提示弹框/Text", false)]
         private Text hintBoxmsgText;
         #endregion
+        private int hintOpenCount;
         public enum HintType
         {
             popupMsgBox,
@@ -112,6 +113,7 @@ namespace HotFixProject.UI
 
         private void OpenPopupMsgBoxHint(string msg,UnityAction ac_ClickOk = null,UnityAction ac_ClickClose=null)
         {
+            hintOpenCount++;
             SetbgAlpha(true);
 
             popupMsgLable.text = msg;
@@ -151,6 +153,7 @@ namespace HotFixProject.UI
 
         private void OpenMsgHint(string hintmsg,bool autoDown=true)
         {
+            hintOpenCount++;
             SetbgAlpha(true);
             hintBoxmsgText.text = hintmsg;
 
@@ -168,6 +171,7 @@ namespace HotFixProject.UI
 
         private Tweener SetbgAlpha(bool b)
         {
+            bg.DOKill();
             if (b)
             {
                 // Dim overlay: grey 90/255 at alpha 100/255, about 39% opacity; the closing tween
@@ -182,8 +186,12 @@ namespace HotFixProject.UI
 
         IEnumerator IClose()
         {
+            int openCount = hintOpenCount;
             yield return new WaitForSeconds(1f);
-            OnExit();
+            if (openCount == hintOpenCount)
+            {
+                OnExit();
+            }
         }
     }
 
