@@ -320,9 +320,15 @@ namespace HotFixProject.UI
             if (planeStack.Count >= 2)
             {
                 //关闭当前界面
-                planeStack.Pop().OnExit();
+                HotUIPanelBase popPlane = planeStack.Pop();
+                On_ShowplaneDict.Remove(popPlane);
+                popPlane.OnExit();
                 //显示状态
                 planeStack.Peek().OnResume();
+                if (!On_ShowplaneDict.Contains(planeStack.Peek()))
+                {
+                    On_ShowplaneDict.Add(planeStack.Peek());
+                }
             }
             else if (planeStack.Count == 1)
             {
