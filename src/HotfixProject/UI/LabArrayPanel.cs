@@ -458,7 +458,7 @@ namespace HotFixProject.UI
         }
         void CloseLabTypeObj(string labtype_Level1)
         {
-            if (!LabItemControl.LabItemArray.LabTypes.ContainsKey(labtype_Level1))
+            if (LabItemControl.LabItemArray == null || !LabItemControl.LabItemArray.LabTypes.ContainsKey(labtype_Level1))
             {
                 return;
             }
