@@ -170,6 +170,12 @@ namespace HotFixProject.UI
             Debug.Log("登录：" + SchoolInfoArray.CurrentSchoolInfo.schoolDomain + "/loginuser/dologin?name=" + _id);
             UnityWebRequest unityweb = UnityWebRequest.Get(url);
             yield return unityweb.SendWebRequest();
+            if (!string.IsNullOrEmpty(unityweb.error))
+            {
+                info.text = "<color=red>" + unityweb.error + "</color>";
+                Debug.Log("登陆失败");
+                yield break;
+            }
             Debug.Log(unityweb.downloadHandler.text);
             loginfo = JsonMapper.ToObject<Logininfo>(unityweb.downloadHandler.text);
             LogininfoArray.loginId = _id;
