@@ -154,6 +154,9 @@ namespace HotFixProject.UI
         {
             // Releasing past the threshold starts a refresh. Otherwise the content eases back to 0
             // over 0.5 s.
+            if (Refresh == true)
+                return;
+
             if(goRect.anchoredPosition.y <= -180)
             {
                 // Refresh is set before the callback so that drags are ignored until
