@@ -295,6 +295,12 @@ namespace HotFixProject.UI
             {
                 item.SetEditObj(false);
             }
+            foreach (RecordLabData data in records)
+            {
+                data.OnDeleteRecordLab(false);
+            }
+            ison = false;
+            UpdateAllSelect();
             bottoMenu.DOAnchorPosY(-bottoMenu.sizeDelta.y, 0.25f).SetEase(Ease.Linear).OnComplete(() =>
             {
                 bottoMenu.gameObject.SetActive(false);
