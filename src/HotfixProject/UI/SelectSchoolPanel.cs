@@ -180,8 +180,9 @@ namespace HotFixProject.UI
         /// </summary>
         private void OnClickOKBtn()
         {
-            // Requires the list to have loaded; a press before that throws on the null schoolInfo.
+            // Requires the list to have loaded; a press before that only shows the hint.
             // Only an exact, case-sensitive name match proceeds.
+            if (schoolInfo != null && schoolInfo.schoolInfos != null)
             foreach (SchoolInfo item in schoolInfo.schoolInfos)
             {
                 if (inputschool.text == item.schoolName)
