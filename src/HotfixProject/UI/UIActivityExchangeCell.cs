@@ -92,7 +92,7 @@ namespace HotfixProject.UI
                 moneyImg.sprite = itemInfo.GetSprite();
             }
             
-            for (int i = 0; i < cellData.exchangeAwards.Count; ++ i)
+            for (int i = 0; i < Math.Max(cellData.exchangeAwards.Count, displays.Count); ++ i)
             {
                 PortraitUIMobileUnitDisplay display;
                 // Adds one more award display by copying the template under the same parent
