@@ -227,7 +227,11 @@ namespace HotfixProject.UI
                     }
                 }
             }
-            // Runs even when the lookup failed, and then reads activityTable.AwardID anyway.
+            else
+            {
+                return;
+            }
+            // Runs only when the lookup succeeded, and reads activityTable.AwardID.
             RefreshAllExchangeData(activityTable.AwardID);
             
             // Uses the list built or updated by RefreshAllExchangeData, not the local dictionary
