@@ -116,8 +116,8 @@ namespace HotfixProject.UI
                 var fund = infos[i];
                 if (save.adventureLevel.Value.level >= fund.Level)
                 {
-                    // Claim keys are 1-based: index 0 reads "free_1".
-                    var freehas = activityInfo.GetCustomDataLong("free_" + (i + 1)) > 0;
+                    // Claim keys use the row's level, as the cells do.
+                    var freehas = activityInfo.GetCustomDataLong("free_" + fund.Level) > 0;
                     //首先看看免费奖励是否领取
                     if (!freehas)
                     {
@@ -127,7 +127,7 @@ namespace HotfixProject.UI
                     //再看看特殊奖励是否领取
                     if (buyedPass)
                     {
-                        var payhas = activityInfo.GetCustomDataLong("payed_" + (i + 1)) > 0;
+                        var payhas = activityInfo.GetCustomDataLong("payed_" + fund.Level) > 0;
                         if (!payhas)
                         {
                             return i;
@@ -155,8 +155,7 @@ namespace HotfixProject.UI
                 var level = save.adventureLevel.Value.level;
                 for (int i = 0; i < datas.Count; i++)
                 {
-                    // Here the keys use the row's level, while the jump and red dot use position +
-                    // 1; the two agree only when levels run 1, 2, 3 in order.
+                    // Here the keys use the row's level, as the jump and the red dot do.
                     datas[i].freeGet = activityInfo.GetCustomDataLong("free_" + datas[i].level) > 0;
                     datas[i].payedGet = activityInfo.GetCustomDataLong("payed_" + datas[i].level) > 0;
                     datas[i].adventureLevel = level;
@@ -221,7 +220,7 @@ namespace HotfixProject.UI
                     var fund = infos[i];
                     if (save.adventureLevel.Value.level >= fund.Level)
                     {
-                        var freehas = activityInfo.GetCustomDataLong("free_" + (i + 1)) > 0;
+                        var freehas = activityInfo.GetCustomDataLong("free_" + fund.Level) > 0;
                         //首先看看免费奖励是否领取
                         if (!freehas)
                         {
@@ -230,7 +229,7 @@ namespace HotfixProject.UI
                         //再看看特殊奖励是否领取
                         if (buyPass)
                         {
-                            var payhas = activityInfo.GetCustomDataLong("payed_" + (i + 1)) > 0;
+                            var payhas = activityInfo.GetCustomDataLong("payed_" + fund.Level) > 0;
                             if (!payhas)
                             {
                                 return 1;
