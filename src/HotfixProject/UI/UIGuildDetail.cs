@@ -74,10 +74,11 @@ namespace HotfixProject.UI
             curPresident = data.OwnerAttrib;
 
             bool isMonthBag, isLifelongBag;
+            string vipFlag;
             // If a VIP flag is missing or can't be parsed, TryParse leaves false, so that badge is
             // simply not shown.
-            bool.TryParse(data.OwnerAttrib.Ext["MonthVIP"], out isMonthBag);
-            bool.TryParse(data.OwnerAttrib.Ext["LifelongVIP"], out isLifelongBag);
+            bool.TryParse(data.OwnerAttrib.Ext.TryGetValue("MonthVIP", out vipFlag) ? vipFlag : null, out isMonthBag);
+            bool.TryParse(data.OwnerAttrib.Ext.TryGetValue("LifelongVIP", out vipFlag) ? vipFlag : null, out isLifelongBag);
 
             // Head is JSON holding the icon and frame ids.
             var json = LitJson.JSON.Parse(data.OwnerAttrib.Head);
