@@ -119,7 +119,7 @@ namespace HotfixProject.UI
                 // Existing slots are refreshed in place; a slot is created only for a heroIndex
                 // that Start did not cover.
                 if (slotsObj.ContainsKey(heroIndex))
-                    slotsObj[heroIndex].GetComponent<UIResonanceCrystalHeroLevelDetailDisplay>().RefreshUI(heroIndex);
+                    ILRuntimeUtil.InvokeMethod(slotsObj[heroIndex].GetComponent<ILRuntimeMain.ILRuntimeComponent>(), "RefreshUI", heroIndex);
                 else
                 {
                     GameObject slotObj = GameObject.Instantiate(slotPrefab, slotsRoot.transform);
