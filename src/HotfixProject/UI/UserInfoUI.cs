@@ -135,6 +135,7 @@ namespace HotFixProject.UI
         public void OnClickClearDataBtnText()
         {
             IEnumeratorTool.StopAllCroutine();
+            clickQuitLoadBtntime = 0;
 
 
             if (clickClearDataBtntime < 2) { clickClearDataBtntime++; }
@@ -173,6 +174,7 @@ namespace HotFixProject.UI
         public void OnClickQuitLoadBtn()
         {
             IEnumeratorTool.StopAllCroutine();
+            clickClearDataBtntime = 0;
 
 
             if (clickQuitLoadBtntime < 2) { clickQuitLoadBtntime++; }
