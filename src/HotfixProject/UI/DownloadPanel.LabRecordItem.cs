@@ -88,9 +88,13 @@ namespace HotFixProject.UI
                 {
                     lab_bg_image.texture = default_bg;
                 }
-                LabItemControl.LoadLabTexture(LabItemControl.GetLabItem(records[this.labItemIndex].LabId), (Texture t) =>
+                string requestLabId = records[this.labItemIndex].LabId;
+                LabItemControl.LoadLabTexture(LabItemControl.GetLabItem(requestLabId), (Texture t) =>
                 {
-                    lab_bg_image.texture = t;
+                    if (labRecordItem.name == requestLabId)
+                    {
+                        lab_bg_image.texture = t;
+                    }
                 });
             }
             /// <summary>

@@ -356,11 +356,15 @@ namespace HotFixProject.UI
                 HotUIPanelManager.Instance.PushPanel(HotUIPanelNameEnum.实验详情Panel, labRecordItem.name);
             });
 
-            // The texture arrives through a callback and is assigned to whichever lab this row
-            // shows when the callback runs.
+            // The texture arrives through a callback and is only assigned if this row still shows
+            // the same lab when the callback runs.
+            string requestLabId = ListViewDataSource[_labItemIndex].scan;
             LabItemControl.LoadLabTexture(ListViewDataSource[_labItemIndex], (Texture t) =>
            {
-               lab_bg_image.texture = t;
+               if (labRecordItem.name == requestLabId)
+               {
+                   lab_bg_image.texture = t;
+               }
            });
         }
     }

@@ -1029,10 +1029,14 @@ namespace HotFixProject.UI
                 {
                     lab_bg_image.texture = default_bg;
                 }
-                LabItemControl.LoadLabTexture(LabItemControl.GetLabItem(records[this.labItemIndex].LabId),
+                string requestLabId = records[this.labItemIndex].LabId;
+                LabItemControl.LoadLabTexture(LabItemControl.GetLabItem(requestLabId),
                     (t) =>
                     {
-                        lab_bg_image.texture = t;
+                        if (labRecordItem.name == requestLabId)
+                        {
+                            lab_bg_image.texture = t;
+                        }
                     });
             }
             /// <summary>

@@ -304,11 +304,15 @@ namespace HotFixProject.UI
                     HotUIPanelManager.Instance.PushPanel
                     (HotUIPanelNameEnum.实验详情Panel, labRecordItem.name);
                 });
-                // The texture arrives through a callback; a row recycled before it returns can get
-                // the earlier lab's image.
+                // The texture arrives through a callback and is only written if this row still shows
+                // the same lab, so a row recycled before it returns keeps its newer image.
+                string requestLabId = TemplabItems[_labItemIndex].scan;
                 LabItemControl.LoadLabTexture(TemplabItems[_labItemIndex], (t2d) =>
                 {
-                    lab_bg_image.texture = t2d;
+                    if (labRecordItem.name == requestLabId)
+                    {
+                        lab_bg_image.texture = t2d;
+                    }
                 });
             }
         }
