@@ -344,6 +344,10 @@ namespace HotFixProject.UI
             {
                 labRecordItem.SetEditObj(false);
             }
+            foreach (RecordLabData record in records)
+            {
+                record.OnDeleteRecordLab(false);
+            }
             bottoMenu.rectTransform().DOAnchorPosY(-bottoMenu.rectTransform().sizeDelta.y, 0.25f).SetEase(Ease.Linear)
                 .OnComplete(() =>
                 {

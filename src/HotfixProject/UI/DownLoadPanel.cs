@@ -263,6 +263,10 @@ namespace HotFixProject.UI
             {
                 item.SetEditObj(false);
             }
+            foreach (var item in records)
+            {
+                item.OnDeleteRecordLab(false);
+            }
             bottoMenu.DOAnchorPosY(-bottoMenu.sizeDelta.y, 0.25f).SetEase(Ease.Linear).OnComplete(() =>
             {
                 bottoMenu.gameObject.SetActive(false);

@@ -440,6 +440,10 @@ namespace HotFixProject.UI
             {
                 item.SetEditObj(false);
             }
+            foreach (var item in records)
+            {
+                item.OnDeleteRecordLab(false);
+            }
             bottoMenu.rectTransform().DOAnchorPosY(-bottoMenu.sizeDelta.y, 0.25f).SetEase(Ease.Linear).OnComplete(
                 () =>
                 {
