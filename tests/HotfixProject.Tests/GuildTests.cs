@@ -269,8 +269,11 @@ namespace HotfixTests
         public void AMemberOfAGuildGetsNoJoinButtonAndARefusedApplicationShowsTheServersError()
         {
             Begin();
-            var detail = Open("guild/ui_guild_detail", new Dictionary<string, object> { { "ClubInfo", Orion() } });
+            var orion = Orion();
+            orion.OwnerAttrib.Ext.Remove("LifelongVIP");
+            var detail = Open("guild/ui_guild_detail", new Dictionary<string, object> { { "ClubInfo", orion } });
             Assert.False(Shown(detail, "btnJoin"));
+            Assert.True(GameScreens.Part(detail, "playername").GetComponent<PortraitUIMobilePlayerName>().MonthVip);
 
             GameServer.Handle<PlayerRequestApplyJoinClub>((req, head) => { head.Errno = 7; head.Error = "Too many applications"; return null; });
             Press(detail, "btnJoin");

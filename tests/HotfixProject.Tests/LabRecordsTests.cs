@@ -326,6 +326,27 @@ namespace HotfixTests
         }
 
         [Fact]
+        public void RecordsLeftSelectedByDoneAreNotDeletedWithTheNextSelection()
+        {
+            const string Recent = "最近实验Panel";
+            var labs = Lab.Labs().Concat(new[] { "L07", "L08", "L09" }.Select(scan => new LabPlatform.Lab { scan = scan, cName = scan, cjd = "细胞", type1 = "生物类", type2 = "细胞" })).ToArray();
+            var scans = labs.Select(l => l.scan).ToArray();
+            OpenCentre(() => LabPlatform.ServeLabs(labs), () => Recorded(RecordLabType.History, scans));
+            Lab.Click(Centre, "详情/实验记录/最近Btn");
+            Lab.Click(Recent, "TopBg/编辑Btn");
+            Lab.Click(Recent, "底部菜单/全选");
+            Lab.Click(Recent, "TopBg/完成Bth");
+
+            // L01, the oldest, has no row of the eight on screen.
+            Lab.Click(Recent, "TopBg/编辑Btn");
+            Lab.Click(Recent, Rows + "/L09");
+            Lab.Click(Recent, "底部菜单/Button");
+            Lab.Click(Recent, "Mask/Bg/确定");
+            Frames.Run();
+            Assert.Equal(scans.Take(8), LabPlatform.SavedRecords[41][(int)RecordLabType.History]);
+        }
+
+        [Fact]
         public void HelpAndFeedbackSaysSentAndTheTestAccountOnIosReadsTheTermsAndPrivacyScreens()
         {
             var platform = Application.platform;
@@ -476,6 +497,20 @@ namespace HotfixTests
         }
 
         [Fact]
+        public void TheOlderLoginShowsTheErrorOfAFailedRequest()
+        {
+            Lab.Start(() => LabPlatform.ServeSchools(new LabPlatform.School { schoolName = "Lakeside", schoolId = 11, schoolDomain = "http://localhost:8003/closed" }));
+            Frames.Run();
+            PlayerPrefs.SetInt("schoolId", 11);
+            PlayerPrefs.SetString("账户", "s1001");
+            PlayerPrefs.SetString("密码", "pw1");
+            HotUIPanelManager.S_ShowPanel("ChooseSchool");
+            Frames.Run(2);
+
+            Assert.Equal("<color=red>HTTP/1.1 404 Not Found</color>", Text("Login", "登陆区域/Info"));
+        }
+
+        [Fact]
         public void AClearDataClickMoreThanASecondAfterTheFirstOnlyWarnsAgain()
         {
             Lab.EnterHall(() => LabItemControl.LocalLabs["L01"] = 1);
@@ -486,6 +521,12 @@ namespace HotfixTests
             Lab.Click("LabHall", "用户界面/面板/清除数据");
 
             Assert.Equal(new[] { "快速双击将删除所有实验数据!", "快速双击将删除所有实验数据!" }, HostCalls.Of("Hint_Top_UI.OpenHint").Select(a => a[0]));
+            Assert.True(LabItemControl.LocalLabs.ContainsKey("L01"));
+
+            // A logout click between two clear clicks a second apart leaves only a warning too.
+            Lab.Click("LabHall", "用户界面/面板/退出登陆");
+            Frames.Run(3, 0.5f);
+            Lab.Click("LabHall", "用户界面/面板/清除数据");
             Assert.True(LabItemControl.LocalLabs.ContainsKey("L01"));
         }
     }

@@ -72,6 +72,10 @@ namespace HotfixTests
             Assert.Empty(HostCalls.Of("Application.Quit"));
             Lab.Get<Button>("提示弹框Panel", "操作弹框/确定Btn").onClick.Invoke();
             Assert.Single(HostCalls.Of("Application.Quit"));
+
+            // The login panel popped back to is on show again, so a new page hides it.
+            HotUIPanelManager.S_ShowPanel("场景过渡Panel");
+            Assert.False(Lab.Shown("登录账号Panel"));
         }
 
         [Fact]
@@ -106,11 +110,14 @@ namespace HotfixTests
         [Fact]
         public void AFailedSchoolListRequestShowsItsErrorInTheHintPopUp()
         {
-            Lab.Start(serveSchools: false);
+            Lab.Start(() => Config.UIassetBundle.LoadAsset<GameObject>("选择学校Panel").transform.Find("提示").gameObject.SetActive(false), false);
             Frames.Run();
 
             Assert.True(Lab.Shown("提示弹框Panel"));
             Assert.Equal("HTTP/1.1 404 Not Found", Lab.Get<Text>("提示弹框Panel", "提示弹框/Text").text);
+            Lab.Get<InputField>("选择学校Panel", "选择院校背景/院校输入框").text = "Riverside College";
+            Lab.Get<Button>("选择学校Panel", "选择院校背景/确定Btn").onClick.Invoke();
+            Assert.True(Lab.Shown("选择学校Panel/提示"));
         }
 
         [Fact]
@@ -230,6 +237,15 @@ namespace HotfixTests
             Assert.Equal("Saved", Lab.Get<Text>("提示弹框Panel", "提示弹框/Text").text);
             Frames.Run(2, 0.45f);
             Assert.False(Lab.Shown("提示弹框Panel"));
+
+            // A box opened while a toast's timer runs, or just after a box closed, stays open.
+            manager.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, HintPoupPanel.HintType.hintBox, "Saved");
+            Frames.Run();
+            manager.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, HintPoupPanel.HintType.popupMsgBox, "Leave?");
+            Lab.Get<Button>("提示弹框Panel", "操作弹框/取消Btn").onClick.Invoke();
+            manager.ShowPlane(HotUIPanelNameEnum.提示弹框Panel, HintPoupPanel.HintType.popupMsgBox, "Leave now?");
+            Frames.Run(3, 0.45f);
+            Assert.True(Lab.Shown("提示弹框Panel/操作弹框"));
         }
 
         [Fact]
