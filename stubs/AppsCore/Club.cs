@@ -1,6 +1,6 @@
 // Stand-in for the game server's apps_core club and mail services (namespaces pbs, apps_core): their data types and the
-// services the screens call, routed through the game-server stand-in (GameServer.Handle) like the purchase requests
-// (DESIGN.md item 8). A reply reaches the callback on the next frame; with no handler it carries Code -1.
+// services the screens call, routed through the game-server stand-in (GameServer.Handle) like the purchase requests.
+// A reply reaches the callback on the next frame; with no handler it carries Code -1.
 using System;
 using System.Collections.Generic;
 using EvdeRex.Phobos;

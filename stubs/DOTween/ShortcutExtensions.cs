@@ -1,5 +1,5 @@
 // Stand-in for DOTween's shortcut extensions (DG.Tweening): each sets the end value at once and gives a tween that
-// completes on the next frame (DESIGN.md item 3); the tween's target is the object the shortcut is called on.
+// completes on the next frame; the tween's target is the object the shortcut is called on.
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 // Stand-in for DOTween (DG.Tweening) tweens: a tween sets its end value at once and completes on the next frame, running
-// its OnComplete then (DESIGN.md item 3); DOKill drops a target's tweens before they complete.
+// its OnComplete then; DOKill drops a target's tweens before they complete.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 // Stand-in for the host's AesSecret: the table data is hidden by the real host, and no decryption is written here;
-// it gives a non-empty stand-in key and returns the bytes unchanged (DESIGN.md item 12).
+// it gives a non-empty stand-in key and returns the bytes unchanged.
 public static class AesSecret
 {
     public static string AESKEY()

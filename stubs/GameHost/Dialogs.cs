@@ -1,6 +1,5 @@
 // Stand-in for the host's UIManager dialogs and hints the game's screens use (QuaviNor.UI): the confirmation dialog keeps
-// each dialog shown with its callbacks, for a test to press OK or Cancel; hints and item details are recorded
-// (DESIGN.md item 7).
+// each dialog shown with its callbacks, for a test to press OK or Cancel; hints and item details are recorded.
 using System;
 using System.Collections.Generic;
 using QuaviNor.InventoryPro.Dialogs;

@@ -1,5 +1,5 @@
 // Stand-in for the game's GameLogic.GameManager / PlayerSaveData: the player's save data, an in-memory store a test or the
-// example fills (DESIGN.md item 11), fresh after Frames.Reset.
+// example fills, fresh after Frames.Reset.
 using System.Collections.Generic;
 
 namespace GameLogic

@@ -1,6 +1,6 @@
 // Stand-in for the game's hall screens outside this DLL (QuaviNor.UI): PortailtHallUIManager and the host panels the
 // DLL's screens open or ask. Each Show call is recorded in HostCalls as "PortailtHallUIManager.<name>" with its
-// arguments, callbacks included, for a test to read or press (DESIGN.md item 7).
+// arguments, callbacks included, for a test to read or press.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-// Stand-in record of the host screens and calls that leave this DLL (DESIGN.md item 7): each call is kept with its arguments for a test or the example to read.
+// Stand-in record of the host screens and calls that leave this DLL: each call is kept with its arguments for a test or the example to read.
 using System.Collections.Generic;
 
 public class HostCall

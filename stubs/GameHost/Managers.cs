@@ -1,6 +1,6 @@
 // Stand-in for the game's host managers and settings the DLL's screens read (QuaviNor, XLuaAPI, the global
-// GlobalActionManager): host data a test or the example sets, fresh after Frames.Reset (DESIGN.md item 11); calls that
-// leave the DLL (title screen, chat, sounds) are recorded (DESIGN.md item 7).
+// GlobalActionManager): host data a test or the example sets, fresh after Frames.Reset; calls that
+// leave the DLL (title screen, chat, sounds) are recorded.
 using System;
 using System.Collections.Generic;
 using EvdeRex.Phobos;

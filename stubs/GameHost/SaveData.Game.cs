@@ -1,6 +1,6 @@
 // Stand-in for the game's GameLogic save data and game data, the parts the game's screens read: the player's items,
-// club, activities, shops, heroes, void artifacts and resonance crystal, in-memory stores a test or the example fills
-// (DESIGN.md item 11), fresh after Frames.Reset.
+// club, activities, shops, heroes, void artifacts and resonance crystal, in-memory stores a test or the example fills,
+// fresh after Frames.Reset.
 using System.Collections.Generic;
 using purchase;
 using QuaviNor.Table;

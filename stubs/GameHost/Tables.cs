@@ -1,5 +1,5 @@
 // Stand-in for the game's host config tables (QuaviNor.Table): in-memory tables that a test or the example fills with
-// Add, emptied by Frames.Reset (DESIGN.md item 11). Rows carry the columns the game's screens read.
+// Add, emptied by Frames.Reset. Rows carry the columns the game's screens read.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for the host's QuaviNor.UI.UIManager: the window stack, and the host's hints, which are recorded (DESIGN.md item 7).
+// Stand-in for the host's QuaviNor.UI.UIManager: the window stack, and the host's hints, which are recorded.
 using System.Collections.Generic;
 using UnityEngine;
 

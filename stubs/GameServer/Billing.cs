@@ -1,4 +1,4 @@
-// Stand-in for the app store's billing (DESIGN.md item 10): a product the game server asks the player to pay for stays
+// Stand-in for the app store's billing: a product the game server asks the player to pay for stays
 // unpaid; only a test's own call, Billing.Pay, pays it. The client then tells the game server (PlayerRecharge), and the
 // server's reply (a plain Callback) reaches the screen that asked.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the game server: the example or a test registers a handler per request type that makes the reply
-// from the request; replies reach the client on the next frame (DESIGN.md item 8).
+// from the request; replies reach the client on the next frame.
 using System;
 using System.Collections.Generic;
 using EvdeRex.Phobos;

@@ -1,5 +1,5 @@
 // Stand-in for the client's QuaviNor.ServiceNetworkManager, the analytics calls the game's screens make: button clicks and
-// pay steps leave the DLL and are recorded (DESIGN.md item 7).
+// pay steps leave the DLL and are recorded.
 namespace QuaviNor
 {
     public enum PayStep

@@ -1,5 +1,5 @@
-// Stand-in for I2.Loc.LocalizationManager: an in-memory term store per language that a test or the example fills
-// (DESIGN.md item 11); a term missing in the current language translates to null.
+// Stand-in for I2.Loc.LocalizationManager: an in-memory term store per language that a test or the example fills;
+// a term missing in the current language translates to null.
 using System.Collections.Generic;
 
 namespace I2.Loc

@@ -1,4 +1,4 @@
-// Stand-in for ILRuntime's component redirect on a placeholder (DESIGN.md item 5): a hotfix class asked of a placeholder
+// Stand-in for ILRuntime's component redirect on a placeholder: a hotfix class asked of a placeholder
 // with GetComponent is added as the host component that carries it, an ILRuntimeComponent naming that class.
 using System;
 using ILRuntimeMain;

@@ -1,5 +1,5 @@
 // Stand-in for the host's ILRuntimeMain.ILRuntimeAssetReference: a prefab's named references. A name binds to the object of
-// that name under this one; on a placeholder a missing one is made blank with the component asked for (DESIGN.md item 5).
+// that name under this one; on a placeholder a missing one is made blank with the component asked for.
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

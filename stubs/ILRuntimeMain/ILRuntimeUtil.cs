@@ -1,5 +1,5 @@
 // Stand-in for the host's ILRuntimeMain.ILRuntimeUtil: OpenPanel clones the named window's prefab (a placeholder unless the
-// host put one in Resources, DESIGN.md item 6) with an ILRuntimeWindow carrying the hotfix class the window table names,
+// host put one in Resources) with an ILRuntimeWindow carrying the hotfix class the window table names,
 // and opens it on the host's window stack.
 using System.Collections.Generic;
 using GameLogic;

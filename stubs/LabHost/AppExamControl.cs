@@ -1,5 +1,5 @@
-// Stand-in for the lab app host's AppExamControl: the user's exam papers, loaded from the lab platform with the catalogue
-// (DESIGN.md item 9); a paper's labs are fetched when asked for, as the catalogue's labs of those scans. The paper the user is
+// Stand-in for the lab app host's AppExamControl: the user's exam papers, loaded from the lab platform with the catalogue;
+// a paper's labs are fetched when asked for, as the catalogue's labs of those scans. The paper the user is
 // in is kept from IntoExamInfo to QuitExamInfo.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the lab app host's Config: the platform's base URL is a setting pointing at this machine (the example or a
-// test may change it), and the UI bundle gives a blank placeholder prefab for each panel asked of it (DESIGN.md item 5). Lab
+// test may change it), and the UI bundle gives a blank placeholder prefab for each panel asked of it. Lab
 // packages are kept on the device under a folder per library kind (OperatingMode).
 using UnityEngine;
 

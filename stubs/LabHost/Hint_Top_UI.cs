@@ -1,5 +1,5 @@
 // Stand-in for the lab app host's Hint_Top_UI (belnelorLib.Tool): the hint strip at the top of the older screens, a host screen
-// recorded in HostCalls (DESIGN.md item 7).
+// recorded in HostCalls.
 namespace belnelorLib.Tool
 {
     public partial class Hint_Top_UI

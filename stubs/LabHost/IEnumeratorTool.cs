@@ -1,5 +1,4 @@
-// Stand-in for the lab app host's IEnumeratorTool: runs (and stops) coroutines on a host object, on the frame loop
-// (DESIGN.md item 2).
+// Stand-in for the lab app host's IEnumeratorTool: runs (and stops) coroutines on a host object, on the frame loop.
 using System.Collections;
 using UnityEngine;
 

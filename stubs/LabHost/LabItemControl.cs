@@ -1,5 +1,5 @@
-// Stand-in for the lab app host's LabItemControl: the lab catalogue of the chosen school, loaded from the lab platform
-// (DESIGN.md item 9). A lab's state comes from the packages on this device (LocalLabs, in memory): none, downloaded, or an
+// Stand-in for the lab app host's LabItemControl: the lab catalogue of the chosen school, loaded from the lab platform.
+// A lab's state comes from the packages on this device (LocalLabs, in memory): none, downloaded, or an
 // older version (to update); a lab with no package published is in warning. A download fetches the package head from the
 // platform, then receives its bytes over frames at DownloadSpeed, raising the lab's length and progress events, and its end
 // event once the package is on the device (a file of its length in the device's lab folder, APIO.Files). The older hall's search

@@ -1,6 +1,6 @@
 // Stand-in for the lab app host's LoadLabSceneControl: starts a lab by loading its package from this device
 // (LabItemControl.LocalLabs) over frames, reporting a label and the progress (0 to 1), then opens the lab's scene (a host
-// screen, recorded in HostCalls, DESIGN.md item 7) and calls the end. With no package on the device Ac_OnUpLoadError is raised.
+// screen, recorded in HostCalls) and calls the end. With no package on the device Ac_OnUpLoadError is raised.
 using System;
 using System.Collections;
 using UnityEngine;

@@ -1,6 +1,6 @@
 // Stand-in for the lab app host's RecordLabDataManager: the user's lab records, in memory, a list per kind (RecordLabType),
 // at most one record of a lab in each; a lab recorded again moves to the end (the newest). Loading them at login is
-// recorded in HostCalls (DESIGN.md item 7). PostJosn sends them all to the lab platform for the logged-in user. A record
+// recorded in HostCalls. PostJosn sends them all to the lab platform for the logged-in user. A record
 // list's delete (the form with the bool) raises OnDeleRecodData with the lab and the kind.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for the lab app host's SoundControl: each sound played is recorded in HostCalls (DESIGN.md item 7).
+// Stand-in for the lab app host's SoundControl: each sound played is recorded in HostCalls.
 public partial class SoundControl
 {
     public static SoundControl instance { get; } = new SoundControl();

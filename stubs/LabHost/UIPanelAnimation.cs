@@ -1,5 +1,5 @@
 // Stand-in for the lab app host's UIPanelAnimation: a pop-up box that opens (shown, scaled up) and closes (scaled down,
-// then hidden and the callback run), with DOTween's timing (DESIGN.md item 3).
+// then hidden and the callback run), with DOTween's timing.
 using System;
 using DG.Tweening;
 using UnityEngine;

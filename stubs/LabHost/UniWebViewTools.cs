@@ -1,5 +1,5 @@
 // Stand-in for the lab app host's UniWebViewTools: a web page opened in the host's web view, a host screen recorded in
-// HostCalls (DESIGN.md item 7).
+// HostCalls.
 public static partial class UniWebViewTools
 {
     public static void OpenWebView(string url)

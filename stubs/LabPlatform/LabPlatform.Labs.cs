@@ -1,4 +1,4 @@
-// Stand-in for the lab platform's lab catalogue, lab packages and exams (DESIGN.md item 9): served over the labs and exams
+// Stand-in for the lab platform's lab catalogue, lab packages and exams: served over the labs and exams
 // the example or a test gives (read at each request, so a change to them shows on the next one), in JSON.
 using System.Collections.Generic;
 using LitJson;

@@ -1,4 +1,4 @@
-// Stand-in for the lab platform's school list and login (DESIGN.md item 9): served over the schools and accounts the
+// Stand-in for the lab platform's school list and login: served over the schools and accounts the
 // example or a test gives, answering JSON in the shape the client reads (login: code 1000 and the user, else code and msg). The
 // older screens log in at the older path (/loginuser/dologin, query name and password), for platform accounts.
 using LitJson;

@@ -1,4 +1,4 @@
-// Stand-in for the lab platform's user services (DESIGN.md item 9): the records a user posts, the profile change and the closing
+// Stand-in for the lab platform's user services: the records a user posts, the profile change and the closing
 // of an account, over the accounts the example or a test gives; each answers {code, msg}, code 200 when done.
 using System.Collections.Generic;
 using LitJson;

@@ -1,4 +1,4 @@
-// Stand-in for the lab platform's web API (DESIGN.md item 9): a request is handed to the handler registered for its URL
+// Stand-in for the lab platform's web API: a request is handed to the handler registered for its URL
 // path, which makes the answer from the request (query and form fields). No socket is opened: only URLs on this machine
 // are served (base URLs such as Config.severip and school domains are settings pointing here); with no handler for the
 // path the request ends with an HTTP error.

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Networking.UnityWebRequest: no socket is opened; SendWebRequest hands the URL (and form) to the
-// lab platform stand-in (DESIGN.md item 9) and the request is done at the start of the next frame, with the platform's
+// lab platform stand-in and the request is done at the start of the next frame, with the platform's
 // answer or its error. A coroutine waits for the AsyncOperation SendWebRequest gives.
 using System.Collections.Generic;
 using System.Net;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.Selectable / Button: `Button.onClick.Invoke()` is a click (DESIGN.md item 4).
+// Stand-in for UnityEngine.UI.Selectable / Button: `Button.onClick.Invoke()` is a click.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI

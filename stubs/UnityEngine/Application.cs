@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Application: platform and version are settings the host sets; log lines reach logMessageReceived;
-// OpenURL and Quit leave the DLL, so they are recorded in HostCalls (DESIGN.md item 7).
+// OpenURL and Quit leave the DLL, so they are recorded in HostCalls.
 namespace UnityEngine
 {
     public static partial class Application

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Sprite / Texture / Texture2D / AssetBundle: art is not in this repo, so each is a blank object
-// with the asked name, and a bundle gives a blank placeholder for each asset asked of it (DESIGN.md item 5).
+// with the asked name, and a bundle gives a blank placeholder for each asset asked of it.
 using System.Collections.Generic;
 
 namespace UnityEngine

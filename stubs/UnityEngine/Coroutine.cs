@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Coroutine and the yield instructions: each yield resumes on a later frame; WaitForSeconds waits
-// that much frame time; a nested IEnumerator, a Coroutine or an AsyncOperation is waited for (DESIGN.md item 2).
+// that much frame time; a nested IEnumerator, a Coroutine or an AsyncOperation is waited for.
 using System;
 using System.Collections;
 using System.Collections.Generic;

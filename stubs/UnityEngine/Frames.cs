@@ -1,4 +1,4 @@
-// Stand-in for the Unity player loop and UnityEngine.Time: the example or a test runs frames with a given delta (DESIGN.md item 1).
+// Stand-in for the Unity player loop and UnityEngine.Time: the example or a test runs frames with a given delta.
 using System;
 
 namespace UnityEngine

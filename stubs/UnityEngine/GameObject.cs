@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.GameObject: a named node of the scene tree with an active flag and components.
-// A placeholder (a prefab or art the repo does not hold, DESIGN.md item 5) makes what is asked of it: a missing child path
+// A placeholder (a prefab or art the repo does not hold) makes what is asked of it: a missing child path
 // looked up is created blank, a missing component asked for is added blank. Objects made with `new GameObject` are strict.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity scene and player loop internals: the scene's root objects, running coroutines, and each frame's
-// Start, Update and coroutine steps (DESIGN.md items 1-2).
+// Start, Update and coroutine steps.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

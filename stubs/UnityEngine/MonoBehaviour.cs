@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.MonoBehaviour: Awake/OnEnable/Start/Update/OnDisable/OnDestroy (any visibility, found by name as
-// Unity does) at the Unity moments, and coroutines (DESIGN.md items 1-2).
+// Unity does) at the Unity moments, and coroutines.
 using System;
 using System.Collections;
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.PlayerPrefs: an in-memory store (DESIGN.md item 11), emptied by Frames.Reset.
+// Stand-in for UnityEngine.PlayerPrefs: an in-memory store, emptied by Frames.Reset.
 using System.Collections.Generic;
 
 namespace UnityEngine

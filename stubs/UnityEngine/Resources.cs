@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.TextAsset / Resources: an in-memory resource store that the example or a test fills; a prefab,
-// sprite or texture it does not hold is a blank placeholder named as asked (DESIGN.md item 5).
+// sprite or texture it does not hold is a blank placeholder named as asked.
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Stand-in for XLua.LuaTable: a Lua table the host fills (DESIGN.md item 11); a missing key gives the type's default.
+// Stand-in for XLua.LuaTable: a Lua table the host fills; a missing key gives the type's default.
 using System.Collections.Generic;
 
 namespace XLua

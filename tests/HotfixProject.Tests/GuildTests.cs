@@ -97,7 +97,6 @@ namespace HotfixTests
             return Open("guild/ui_guild_main", new Dictionary<string, object> { { "ClubData", club }, { "First", true } });
         }
 
-        // Job 1
         [Fact]
         public void RefreshingTheClubCachesTheReplyFindsThePlayerAndTellsTheScreens()
         {
@@ -143,7 +142,6 @@ namespace HotfixTests
             Assert.Equal(1, told);
         }
 
-        // Job 2
         [Fact]
         public void TheHubsClubButtonShowsTheOwnGuildAndAMemberRowOpensTheMembersDetail()
         {
@@ -192,7 +190,6 @@ namespace HotfixTests
             GameServer.Handle<GetClubSimpleV2Req>((req, head) => new GetClubSimpleV2Rsp { Data = new GetClubSimpleV2Data { Clubs = req.Ids.Select(id => clubs.Single(c => c.Id == id)).ToArray() } });
         }
 
-        // Job 3
         [Fact]
         public void SearchListsTheFoundGuildsAndTheNextPageLoadsAtTheBottom()
         {
@@ -244,7 +241,6 @@ namespace HotfixTests
             Assert.Empty(Rows(recruit, "guildScrview"));
         }
 
-        // Job 4
         [Fact]
         public void AnotherGuildsDetailShowsItAndTheJoinButtonSendsTheApplication()
         {
@@ -280,7 +276,6 @@ namespace HotfixTests
             Assert.Equal(new[] { "Too many applications" }, Hints());
         }
 
-        // Job 5
         [Fact]
         public void CreatingAGuildNeedsANameAndTheDiamondsThenOpensTheNewGuild()
         {
@@ -323,7 +318,6 @@ namespace HotfixTests
             Assert.Equal("player-1", ClubManager.GetMySelfData().Userid);
         }
 
-        // Job 6
         [Fact]
         public void TheDeclarationAndTheNoticeAreEditedAndTheNewTextsShown()
         {
@@ -397,7 +391,6 @@ namespace HotfixTests
             return Rows(manage, "scrollView").Single(r => Name(r) == name);
         }
 
-        // Job 7
         [Fact]
         public void ApplicationsAreAcceptedOrRefusedOneByOneOrAllAtOnce()
         {
@@ -483,7 +476,6 @@ namespace HotfixTests
             return ClubManager.GetCacheClubInfo().MemberList.Single(m => m.Userid == uid).Post;
         }
 
-        // Job 8
         [Fact]
         public void MembersAreDemotedAppointedExpelledAndThePresidencyHandedOver()
         {
@@ -547,7 +539,6 @@ namespace HotfixTests
             Assert.Equal(new[] { "ErrHint_NoAuthChangeNotice" }, Hints());
         }
 
-        // Job 9
         [Fact]
         public void LeavingAfterConfirmingEmptiesTheCacheAndGoesBackToTheGuildSearch()
         {
@@ -615,7 +606,6 @@ namespace HotfixTests
             });
         }
 
-        // Job 10
         [Fact]
         public void AnExplorationStartsFreeCountsDownFinishesWithItsRewardsAndTheNextOneIsPaid()
         {
