@@ -299,8 +299,6 @@ namespace HotFixProject.UI
             {
                 data.OnDeleteRecordLab(false);
             }
-            ison = false;
-            UpdateAllSelect();
             bottoMenu.DOAnchorPosY(-bottoMenu.sizeDelta.y, 0.25f).SetEase(Ease.Linear).OnComplete(() =>
             {
                 bottoMenu.gameObject.SetActive(false);
