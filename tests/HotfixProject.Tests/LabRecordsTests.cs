@@ -150,6 +150,10 @@ namespace HotfixTests
             Assert.Equal("13912345678", Text(Profile, "详情/操作区/电话/InfoText"));
             Assert.Equal("wang@school.edu", me.user.mail);
             Assert.Equal("13912345678", me.user.tel);
+            Back(Profile);
+            Lab.Click(Centre, "详情/个人信息Bg");
+            Assert.Equal("13912345678", Text(Profile, "详情/操作区/电话/InfoText"));
+            Assert.Equal("wang@school.edu", Text(Profile, "详情/操作区/邮箱/InfoText"));
 
             LabPlatform.ServeProfile();
             Lab.Click(Profile, "TopBg/编辑Btn");

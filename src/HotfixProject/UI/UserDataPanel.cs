@@ -302,15 +302,18 @@ namespace HotFixProject.UI
         private void OnUserInfoChangedSucceed()
         {
             // The labels take the input text, which matches changedphone/changedemail unless the
-            // field was edited after Finish.
+            // field was edited after Finish. The login data keeps the values sent, so the panel
+            // shows them again when it reopens.
             if (changedphone != "")
             {
                 phone_number_text.text = phone_number_input.text;
+                LogininfoArray.CurrentLogininfo.user.tel = changedphone;
             }
 
             if (changedemail != "")
             {
                 mailbox_text.text = mailbox_input.text;
+                LogininfoArray.CurrentLogininfo.user.mail = changedemail;
             }
         }
 
