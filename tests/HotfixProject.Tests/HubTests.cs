@@ -418,6 +418,7 @@ namespace HotfixTests
             };
             System.Action nextDay = () => ServerTimeManager.Instance.CurrentServerTime = ServerTimeManager.Instance.CurrentServerTime.AddDays(1);
 
+            ServerTimeManager.Instance.CurrentServerTime = new System.DateTime(2026, 12, 31); // the next day is in the new year
             Assert.Equal(0, offer()); // the gift is not unlocked yet
             save.unlockFunctions.Add(2);
             tutorial.Value = true;

@@ -192,9 +192,9 @@ namespace HotfixProject.UI
             
             // The -1 default makes the first check pass on any day.
             var lastDayOfYear = PlayerPrefs.GetInt(timeKey, -1);
-            // Day of year resets in January, so a last day of 365 blocks showing again until the
-            // stored day is passed.
-            var dayOfYear = ServerTimeManager.Instance.CurrentServerTime.DayOfYear;
+            // The year is kept with the day of year, so a day in January still comes after a day
+            // in the December before it.
+            var dayOfYear = ServerTimeManager.Instance.CurrentServerTime.Year * 1000 + ServerTimeManager.Instance.CurrentServerTime.DayOfYear;
             var curShowCount = PlayerPrefs.GetInt(countKey, 0);
             if (!gameData.unlockFunctions.Contains(2))
                 return;
