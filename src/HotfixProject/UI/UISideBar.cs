@@ -194,7 +194,8 @@ namespace HotfixProject.UI
             var lastDayOfYear = PlayerPrefs.GetInt(timeKey, -1);
             // The year is kept with the day of year, so a day in January still comes after a day
             // in the December before it.
-            var dayOfYear = ServerTimeManager.Instance.CurrentServerTime.Year * 1000 + ServerTimeManager.Instance.CurrentServerTime.DayOfYear;
+            var now = ServerTimeManager.Instance.CurrentServerTime;
+            var dayOfYear = now.Year * 1000 + now.DayOfYear;
             var curShowCount = PlayerPrefs.GetInt(countKey, 0);
             if (!gameData.unlockFunctions.Contains(2))
                 return;
